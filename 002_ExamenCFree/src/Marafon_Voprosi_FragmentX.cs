@@ -651,7 +651,7 @@ namespace Examen_C_Free
 				AndroidX.ViewPager2.Widget.ViewPager2 viewPager2 = null;
 				try
 				{
-					viewPager2 = ((Activity)this.Activity).FindViewById<AndroidX.ViewPager2.Widget.ViewPager2>(Resource.Id.viewPager);
+					viewPager2 = ((Activity)this.Activity).FindViewById<AndroidX.ViewPager2.Widget.ViewPager2>(Resource.Id.viewPagerVopros);
 
 				}
 				catch { }

@@ -50,7 +50,7 @@ namespace Examen_C_Free
 
         /// <summary>
         /// Returns a valid MassivSetting when the file exists. Anything unreadable, of the wrong
-        /// type or without exactly four settings is replaced by a new default. It returns null only
+        /// type or without exactly five settings is replaced by a new default. It returns null only
         /// when the file is absent or the outer catch fires.
         /// </summary>
         public static MassivSetting LoadBinaryFormate(string FileName)
@@ -79,13 +79,13 @@ namespace Examen_C_Free
                         //Десериализуем дерево из файла
                         objgraph = bFormatter.Deserialize(stream2) as MassivSetting;
 
-                        // Exactly four entries are accepted; any other length falls back to
+                        // Exactly five entries are accepted; any other length falls back to
                         // defaults.
-                        if ((objgraph != null) && (objgraph.MassSetting.Length == 4))
+                        if ((objgraph != null) && (objgraph.MassSetting.Length == 5))
                         {
 
                         }
-                        else if ((objgraph != null) && (objgraph.MassSetting.Length != 4))
+                        else if ((objgraph != null) && (objgraph.MassSetting.Length != 5))
                         {
                             objgraph = new MassivSetting();
                         }
