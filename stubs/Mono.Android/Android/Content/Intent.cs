@@ -1,0 +1,138 @@
+// Stands in for Android.Content.Intent: the target (a component type or an action with a URI), flags and typed extras.
+using System;
+
+namespace Android.Content
+{
+    [Flags]
+    public enum ActivityFlags
+    {
+        NewTask = 0x10000000,
+        ClearTop = 0x04000000,
+        SingleTop = 0x20000000,
+        ClearTask = 0x00008000,
+        NoHistory = 0x40000000
+    }
+
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionMain = "android.intent.action.MAIN";
+
+        private Android.OS.Bundle extras;
+
+        public Intent()
+        {
+        }
+
+        public Intent(string action)
+        {
+            Action = action;
+        }
+
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
+        }
+
+        public Intent(Context packageContext, Type type)
+        {
+            Component = type;
+        }
+
+        public Intent(Intent o)
+        {
+            Action = o.Action;
+            Data = o.Data;
+            Component = o.Component;
+            Flags = o.Flags;
+            if (o.extras != null)
+            {
+                extras = new Android.OS.Bundle(o.extras);
+            }
+        }
+
+        public string Action { get; set; }
+        public Android.Net.Uri Data { get; set; }
+        public ActivityFlags Flags { get; set; }
+        internal Type Component { get; set; }
+
+        public string DataString
+        {
+            get { return Data == null ? null : Data.ToString(); }
+        }
+
+        public Android.OS.Bundle Extras
+        {
+            get { return extras == null ? null : new Android.OS.Bundle(extras); }
+        }
+
+        private Android.OS.Bundle Ext()
+        {
+            if (extras == null)
+            {
+                extras = new Android.OS.Bundle();
+            }
+            return extras;
+        }
+
+        public Intent AddFlags(ActivityFlags flags)
+        {
+            Flags |= flags;
+            return this;
+        }
+
+        public Intent SetFlags(ActivityFlags flags)
+        {
+            Flags = flags;
+            return this;
+        }
+
+        public Intent SetAction(string action)
+        {
+            Action = action;
+            return this;
+        }
+
+        public Intent SetData(Android.Net.Uri data)
+        {
+            Data = data;
+            return this;
+        }
+
+        public Intent PutExtra(string name, string value) { Ext().PutString(name, value); return this; }
+        public Intent PutExtra(string name, int value) { Ext().PutInt(name, value); return this; }
+        public Intent PutExtra(string name, long value) { Ext().PutLong(name, value); return this; }
+        public Intent PutExtra(string name, bool value) { Ext().PutBoolean(name, value); return this; }
+        public Intent PutExtra(string name, double value) { Ext().PutDouble(name, value); return this; }
+        public Intent PutExtra(string name, float value) { Ext().PutFloat(name, value); return this; }
+        public Intent PutExtra(string name, string[] value) { Ext().PutStringArray(name, value); return this; }
+        public Intent PutExtra(string name, int[] value) { Ext().PutIntArray(name, value); return this; }
+        public Intent PutExtra(string name, Android.OS.Bundle value) { Ext().PutBundle(name, value); return this; }
+
+        public Intent PutExtras(Android.OS.Bundle value)
+        {
+            Ext().PutAll(value);
+            return this;
+        }
+
+        public bool HasExtra(string name)
+        {
+            return extras != null && extras.ContainsKey(name);
+        }
+
+        public string GetStringExtra(string name) { return extras == null ? null : extras.GetString(name); }
+        public int GetIntExtra(string name, int defaultValue) { return extras == null ? defaultValue : extras.GetInt(name, defaultValue); }
+        public long GetLongExtra(string name, long defaultValue) { return extras == null ? defaultValue : extras.GetLong(name, defaultValue); }
+        public bool GetBooleanExtra(string name, bool defaultValue) { return extras == null ? defaultValue : extras.GetBoolean(name, defaultValue); }
+        public string[] GetStringArrayExtra(string name) { return extras == null ? null : extras.GetStringArray(name); }
+        public int[] GetIntArrayExtra(string name) { return extras == null ? null : extras.GetIntArray(name); }
+        public Android.OS.Bundle GetBundleExtra(string name) { return extras == null ? null : extras.GetBundle(name); }
+
+        public override string ToString()
+        {
+            return "Intent { " + (Action != null ? "act=" + Action + " " : "") + (Data != null ? "dat=" + Data + " " : "")
+                + (Component != null ? "cmp=" + Component.Name + " " : "") + (extras != null ? "(has extras) " : "") + "}";
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stands in for Android.OS.Build: the phone's system version (API 29) and serial.
+namespace Android.OS
+{
+    public enum BuildVersionCodes
+    {
+        M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
+        Q = 29
+    }
+
+    public static class Build
+    {
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt
+            {
+                get { return BuildVersionCodes.Q; }
+            }
+        }
+
+        public static string Serial
+        {
+            get { return Phone.Device.Current.Serial; }
+        }
+    }
+}

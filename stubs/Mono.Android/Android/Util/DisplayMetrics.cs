@@ -1,0 +1,11 @@
+// Stands in for Android.Util.DisplayMetrics: the screen's size in pixels and density.
+namespace Android.Util
+{
+    public class DisplayMetrics : Java.Lang.Object
+    {
+        public int WidthPixels { get; set; }
+        public int HeightPixels { get; set; }
+        public float Density { get; set; }
+        public int DensityDpi { get; set; }
+    }
+}
