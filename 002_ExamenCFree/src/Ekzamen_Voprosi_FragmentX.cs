@@ -326,9 +326,6 @@ namespace Examen_C_Free
 		public override void OnResume()
 		{
 			base.OnResume();
-			// The activity is asked to push this fragment's data, using Tag and gNumberFrag,
-			// before the buttons are re-fetched and rewired below.
-			ДернутьАктивитиОбновитьФормуФрагмента();
 			if (_View == null)
 			{
 				Log.Error(LogTag, "Почему-то _View = null (OnResume)");
@@ -365,6 +362,9 @@ namespace Examen_C_Free
 				btnOtvet5.Click -= BtnOtvet_Click;
 				btnOtvet5.Click += BtnOtvet_Click;
 			}
+			// The activity is asked to push this fragment's data, using Tag and gNumberFrag,
+			// once the buttons are re-fetched: after OnStop they would still be null.
+			ДернутьАктивитиОбновитьФормуФрагмента();
 		}
 
 		private void ОбновитьДанныеФормы(Bundle args)

@@ -46,5 +46,37 @@ namespace ExamenCFree.Tests
             device.Dialog(true);
             device.Dialog(true);
         }
+
+        /// <summary>
+        /// The intent that the newest notification's tap will send, as the app built it (a
+        /// PendingIntent shows it to no one, so it is read from the phone's record).
+        /// </summary>
+        public static Android.Content.Intent IntentUvedomleniya(Device device)
+        {
+            Android.App.PendingIntent pending = device.Notifications[device.Notifications.Count - 1].Intent;
+            System.Reflection.FieldInfo pole = Array.Find(typeof(Android.App.PendingIntent)
+                .GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance),
+                f => f.FieldType == typeof(Android.Content.Intent));
+            return (Android.Content.Intent)pole.GetValue(pending);
+        }
+
+        /// <summary>
+        /// Runs the actions and gives the log lines they wrote (logcat, analytics, crash reports).
+        /// </summary>
+        public static string Zhurnal(Action deistviya)
+        {
+            var log = new StringWriter();
+            TextWriter bylo = Console.Error;
+            Console.SetError(log);
+            try
+            {
+                deistviya();
+            }
+            finally
+            {
+                Console.SetError(bylo);
+            }
+            return log.ToString();
+        }
     }
 }

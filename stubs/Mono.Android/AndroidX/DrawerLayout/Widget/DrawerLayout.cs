@@ -177,6 +177,25 @@ namespace AndroidX.DrawerLayout.Widget
             Move(d, !Open.Contains(d));
         }
 
+        // As Android's SavedState: the side of the open drawer; on restore that drawer opens again.
+        internal override void SaveState(Android.OS.Bundle b)
+        {
+            var d = Drawers.FirstOrDefault(n => Open.Contains(n));
+            if (d != null)
+            {
+                b.PutInt("openDrawerGravity", Side(d));
+            }
+        }
+
+        internal override void RestoreState(Android.OS.Bundle b)
+        {
+            int gravity = b.GetInt("openDrawerGravity");
+            if (gravity != 0)
+            {
+                Move(DrawerOf(gravity), true);
+            }
+        }
+
         IEnumerable<ViewNode> Phone.IShownChildren.ShownChildren()
         {
             var open = Open;
