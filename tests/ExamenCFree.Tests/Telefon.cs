@@ -11,13 +11,24 @@ namespace ExamenCFree.Tests
 {
     public static class Telefon
     {
+        // The data folders of this run's phones; the last run's are removed first.
+        private static readonly string Papki = Path.Combine(Path.GetTempPath(), "examenc-tests");
+
+        static Telefon()
+        {
+            if (Directory.Exists(Papki))
+            {
+                Directory.Delete(Papki, true);
+            }
+        }
+
         /// <summary>
         /// Installs the app on a new phone with an empty data folder and, unless told otherwise,
         /// launches it to the main menu.
         /// </summary>
         public static Device Novyi(bool zapustit = true)
         {
-            string papka = Path.Combine(Path.GetTempPath(), "examenc-" + Guid.NewGuid().ToString("N"));
+            string papka = Path.Combine(Papki, Guid.NewGuid().ToString("N"));
             Device device = new Device(typeof(Examen_C_Free.StartScreenActivity).Assembly, papka);
             if (zapustit)
             {
