@@ -1,6 +1,5 @@
 // The console phone: installs the app into a data folder, launches its MainLauncher activity and prints the screen after each command.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace Phone.Console

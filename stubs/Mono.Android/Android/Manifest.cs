@@ -6,8 +6,6 @@ namespace Android
         public static class Permission
         {
             public const string WakeLock = "android.permission.WAKE_LOCK";
-            public const string Internet = "android.permission.INTERNET";
-            public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
             public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";

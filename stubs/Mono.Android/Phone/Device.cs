@@ -268,10 +268,6 @@ namespace Phone
                     return notificationManager ?? (notificationManager = new Android.App.NotificationManager());
                 case Context.LocationService:
                     return locationManager ?? (locationManager = new Android.Locations.LocationManager());
-                case Context.LayoutInflaterService:
-                    return new LayoutInflater(context);
-                case Context.WindowService:
-                    return (Java.Lang.Object)WindowManagerOf(context as Activity);
                 default:
                     return null;
             }
@@ -291,8 +287,6 @@ namespace Phone
             bool portrait = Configuration.Orientation != Android.Content.Res.Orientation.Landscape;
             m.WidthPixels = portrait ? 1080 : 1920;
             m.HeightPixels = portrait ? 1920 : 1080;
-            m.Density = 3f;
-            m.DensityDpi = 480;
         }
 
         // A serial made from the data folder, so each installed phone has its own.
@@ -609,21 +603,6 @@ namespace Phone
             Post(() => Remove(activity));
         }
 
-        internal void FinishAll()
-        {
-            foreach (var a in stack.ToList())
-            {
-                a.finishing = true;
-            }
-            Post(() =>
-            {
-                foreach (var a in stack.AsEnumerable().Reverse().ToList())
-                {
-                    Remove(a);
-                }
-            });
-        }
-
         private void Remove(Activity activity)
         {
             if (!stack.Contains(activity))
@@ -660,7 +639,6 @@ namespace Phone
         {
             if (top.stage == Activity.Stage.Stopped)
             {
-                top.PerformRestart();
                 top.PerformStart();
             }
             if (top.stage == Activity.Stage.Created)
@@ -1015,7 +993,6 @@ namespace Phone
             Act(() =>
             {
                 s = CreateService<Service>(type);
-                s.OnStartCommand(new Intent(appContext, type), 0, 1);
             });
             return s;
         }
@@ -1023,7 +1000,7 @@ namespace Phone
         internal void StartServiceByIntent(Intent intent)
         {
             var type = intent.Component;
-            Post(() => CreateService<Service>(type).OnStartCommand(intent, 0, 1));
+            Post(() => CreateService<Service>(type));
         }
 
         public IBinder Bind(string name)
@@ -1036,14 +1013,6 @@ namespace Phone
                 b = s.OnBind(new Intent(appContext, type));
             });
             return b;
-        }
-
-        internal void StopService(Service s)
-        {
-            if (services.Remove(s.GetType()))
-            {
-                s.OnDestroy();
-            }
         }
 
         // ---- notifications ----

@@ -1,5 +1,4 @@
 // Stands in for Android.App.Activity: a screen with its content view, intent, menu, result and lifecycle (run by Phone.Device).
-using System;
 using Android.Content;
 using Android.OS;
 using Android.Views;
@@ -10,7 +9,6 @@ namespace Android.App
     {
         Canceled = 0,
         Ok = -1,
-        FirstUser = 1
     }
 
     public class Activity : ContextWrapper
@@ -126,18 +124,6 @@ namespace Android.App
             Phone.Device.Current.StartActivity(this, intent, requestCode);
         }
 
-        public void SetResult(Result resultCode)
-        {
-            this.resultCode = resultCode;
-            resultData = null;
-        }
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            this.resultCode = resultCode;
-            resultData = data;
-        }
-
         public virtual void Finish()
         {
             if (!finishing)
@@ -147,25 +133,10 @@ namespace Android.App
             }
         }
 
-        public void FinishAffinity()
-        {
-            Phone.Device.Current.FinishAll();
-        }
-
         public void OverridePendingTransition(int enterAnim, int exitAnim)
         {
             Resources.GetResourceName(enterAnim);
             Resources.GetResourceName(exitAnim);
-        }
-
-        public void RunOnUiThread(Action action)
-        {
-            action();
-        }
-
-        public void InvalidateOptionsMenu()
-        {
-            menu = null;
         }
 
         public void RequestPermissions(string[] permissions, int requestCode)
@@ -187,10 +158,6 @@ namespace Android.App
         }
 
         protected virtual void OnStart()
-        {
-        }
-
-        protected virtual void OnRestart()
         {
         }
 
@@ -293,11 +260,6 @@ namespace Android.App
         {
             stage = Stage.Started;
             OnStart();
-        }
-
-        internal virtual void PerformRestart()
-        {
-            OnRestart();
         }
 
         internal void PerformRestoreInstanceState(Bundle state)

@@ -1,4 +1,4 @@
-// Stands in for the Android.App attributes that register components in the manifest (Activity, Service, IntentFilter, MetaData).
+// Stands in for the Android.App attributes that register components in the manifest (Activity, Service, IntentFilter).
 using System;
 
 namespace Android.App
@@ -12,9 +12,6 @@ namespace Android.App
         public string Theme { get; set; }
         public string Name { get; set; }
         public bool Exported { get; set; }
-        public bool NoHistory { get; set; }
-        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -26,13 +23,6 @@ namespace Android.App
         public string Label { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-    public sealed class ApplicationAttribute : Attribute
-    {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-    }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
     public sealed class IntentFilterAttribute : Attribute
     {
@@ -42,21 +32,6 @@ namespace Android.App
         }
 
         public string[] Actions { get; private set; }
-        public string[] Categories { get; set; }
-        public string DataScheme { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true, Inherited = false)]
-    public sealed class MetaDataAttribute : Attribute
-    {
-        public MetaDataAttribute(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-        public string Value { get; set; }
-        public string Resource { get; set; }
     }
 }
 
@@ -67,21 +42,6 @@ namespace Android.Content.PM
         Denied = -1,
         Granted = 0
     }
-
-    public enum ScreenOrientation
-    {
-        Unspecified = -1,
-        Landscape = 0,
-        Portrait = 1
-    }
-
-    [Flags]
-    public enum ConfigChanges
-    {
-        Orientation = 0x80,
-        ScreenSize = 0x400,
-        KeyboardHidden = 0x20
-    }
 }
 
 namespace Android.Runtime
@@ -89,22 +49,5 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class GeneratedEnumAttribute : Attribute
     {
-    }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public sealed class RegisterAttribute : Attribute
-    {
-        public RegisterAttribute(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Property, AllowMultiple = false)]
-    public sealed class PreserveAttribute : Attribute
-    {
-        public bool AllMembers { get; set; }
     }
 }

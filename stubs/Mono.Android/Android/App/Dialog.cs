@@ -10,11 +10,9 @@ namespace Android.App
     {
         Normal = 0,
         NoTitle = 1,
-        NoFrame = 2,
-        NoInput = 3
     }
 
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public class Dialog : Java.Lang.Object
     {
         private readonly Context context;
         private readonly DialogOverlay overlay;
@@ -160,19 +158,10 @@ namespace Android.App
 
 namespace Android.Content
 {
-    public interface IDialogInterface : Android.Runtime.IJavaObject
-    {
-        void Dismiss();
-        void Cancel();
-    }
-
     public class DialogClickEventArgs : System.EventArgs
     {
         public DialogClickEventArgs(int which)
         {
-            Which = which;
         }
-
-        public int Which { get; private set; }
     }
 }

@@ -69,11 +69,7 @@ namespace Android.App
     [System.Flags]
     public enum PendingIntentFlags
     {
-        OneShot = 0x40000000,
-        NoCreate = 0x20000000,
-        CancelCurrent = 0x10000000,
         UpdateCurrent = 0x08000000,
-        Immutable = 0x04000000
     }
 
     public sealed class PendingIntent : Java.Lang.Object

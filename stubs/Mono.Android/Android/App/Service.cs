@@ -4,20 +4,6 @@ using Android.OS;
 
 namespace Android.App
 {
-    public enum StartCommandResult
-    {
-        NotSticky = 2,
-        Sticky = 1,
-        RedeliverIntent = 3
-    }
-
-    [System.Flags]
-    public enum StartCommandFlags
-    {
-        Redelivery = 1,
-        Retry = 2
-    }
-
     public abstract class Service : ContextWrapper
     {
         public virtual void OnCreate()
@@ -31,18 +17,8 @@ namespace Android.App
             return false;
         }
 
-        public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
-        {
-            return StartCommandResult.Sticky;
-        }
-
         public virtual void OnDestroy()
         {
-        }
-
-        public void StopSelf()
-        {
-            Phone.Device.Current.StopService(this);
         }
     }
 }

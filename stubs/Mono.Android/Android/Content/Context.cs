@@ -1,6 +1,4 @@
 // Stands in for Android.Content.Context and ContextWrapper: the app's access to its resources, assets, services and other screens.
-using System;
-
 namespace Android.Content
 {
     public abstract class Context : Java.Lang.Object
@@ -8,8 +6,6 @@ namespace Android.Content
         public const string ConnectivityService = "connectivity";
         public const string NotificationService = "notification";
         public const string LocationService = "location";
-        public const string LayoutInflaterService = "layout_inflater";
-        public const string WindowService = "window";
 
         public virtual Context ApplicationContext
         {
@@ -83,11 +79,9 @@ namespace Android.Content
         public ComponentName(string pkg, string cls)
         {
             PackageName = pkg;
-            ClassName = cls;
         }
 
         public string PackageName { get; private set; }
-        public string ClassName { get; private set; }
     }
 
     public class ContentResolver : Java.Lang.Object

@@ -7,10 +7,7 @@ namespace Android.Content
     public enum ActivityFlags
     {
         NewTask = 0x10000000,
-        ClearTop = 0x04000000,
-        SingleTop = 0x20000000,
-        ClearTask = 0x00008000,
-        NoHistory = 0x40000000
+        ClearTop = 0x04000000
     }
 
     public class Intent : Java.Lang.Object
@@ -82,53 +79,16 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
-            return this;
-        }
-
-        public Intent SetAction(string action)
-        {
-            Action = action;
-            return this;
-        }
-
-        public Intent SetData(Android.Net.Uri data)
-        {
-            Data = data;
-            return this;
-        }
-
         public Intent PutExtra(string name, string value) { Ext().PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { Ext().PutInt(name, value); return this; }
         public Intent PutExtra(string name, long value) { Ext().PutLong(name, value); return this; }
         public Intent PutExtra(string name, bool value) { Ext().PutBoolean(name, value); return this; }
         public Intent PutExtra(string name, double value) { Ext().PutDouble(name, value); return this; }
         public Intent PutExtra(string name, float value) { Ext().PutFloat(name, value); return this; }
-        public Intent PutExtra(string name, string[] value) { Ext().PutStringArray(name, value); return this; }
-        public Intent PutExtra(string name, int[] value) { Ext().PutIntArray(name, value); return this; }
-        public Intent PutExtra(string name, Android.OS.Bundle value) { Ext().PutBundle(name, value); return this; }
-
-        public Intent PutExtras(Android.OS.Bundle value)
-        {
-            Ext().PutAll(value);
-            return this;
-        }
-
-        public bool HasExtra(string name)
-        {
-            return extras != null && extras.ContainsKey(name);
-        }
 
         public string GetStringExtra(string name) { return extras == null ? null : extras.GetString(name); }
         public int GetIntExtra(string name, int defaultValue) { return extras == null ? defaultValue : extras.GetInt(name, defaultValue); }
-        public long GetLongExtra(string name, long defaultValue) { return extras == null ? defaultValue : extras.GetLong(name, defaultValue); }
         public bool GetBooleanExtra(string name, bool defaultValue) { return extras == null ? defaultValue : extras.GetBoolean(name, defaultValue); }
-        public string[] GetStringArrayExtra(string name) { return extras == null ? null : extras.GetStringArray(name); }
-        public int[] GetIntArrayExtra(string name) { return extras == null ? null : extras.GetIntArray(name); }
-        public Android.OS.Bundle GetBundleExtra(string name) { return extras == null ? null : extras.GetBundle(name); }
-
         public override string ToString()
         {
             return "Intent { " + (Action != null ? "act=" + Action + " " : "") + (Data != null ? "dat=" + Data + " " : "")

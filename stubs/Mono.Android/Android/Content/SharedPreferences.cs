@@ -11,9 +11,7 @@ namespace Android.Content
         bool Contains(string key);
         string GetString(string key, string defValue);
         int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
         bool GetBoolean(string key, bool defValue);
-        float GetFloat(string key, float defValue);
         ISharedPreferencesEditor Edit();
     }
 
@@ -21,9 +19,7 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
         ISharedPreferencesEditor Remove(string key);
         ISharedPreferencesEditor Clear();
         bool Commit();
@@ -75,9 +71,7 @@ namespace Android.Content
         public bool Contains(string key) { return values.ContainsKey(key); }
         public string GetString(string key, string defValue) { return Read(key, defValue); }
         public int GetInt(string key, int defValue) { return Read(key, defValue); }
-        public long GetLong(string key, long defValue) { return Read(key, defValue); }
         public bool GetBoolean(string key, bool defValue) { return Read(key, defValue); }
-        public float GetFloat(string key, float defValue) { return Read(key, defValue); }
 
         public ISharedPreferencesEditor Edit()
         {
@@ -124,9 +118,7 @@ namespace Android.Content
 
             public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor PutInt(string key, int value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor PutLong(string key, long value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor PutFloat(string key, float value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor Remove(string key) { changes[key] = null; return this; }
             public ISharedPreferencesEditor Clear() { clear = true; return this; }
 

@@ -16,11 +16,6 @@ namespace Android.Graphics
         {
         }
 
-        public int ToArgb()
-        {
-            return argb;
-        }
-
         public static implicit operator int(Color c)
         {
             return c.argb;
@@ -32,12 +27,6 @@ namespace Android.Graphics
         }
 
         public static Color Black { get { return Named(0xFF000000); } }
-        public static Color White { get { return Named(0xFFFFFFFF); } }
-        public static Color Transparent { get { return Named(0x00000000); } }
-        public static Color Red { get { return Named(0xFFFF0000); } }
-        public static Color Green { get { return Named(0xFF008000); } }
-        public static Color Blue { get { return Named(0xFF0000FF); } }
-        public static Color Gray { get { return Named(0xFF808080); } }
         public static Color LightGray { get { return Named(0xFFD3D3D3); } }
         public static Color LightGreen { get { return Named(0xFF90EE90); } }
         public static Color LightPink { get { return Named(0xFFFFB6C1); } }

@@ -7,15 +7,10 @@ namespace Android.Locations
     public enum Accuracy
     {
         NoRequirement = 0,
-        Fine = 1,
-        Coarse = 2
     }
 
     public enum Availability
     {
-        OutOfService = 0,
-        TemporarilyUnavailable = 1,
-        Available = 2
     }
 
     public class Criteria : Java.Lang.Object
@@ -25,8 +20,6 @@ namespace Android.Locations
 
     public class Location : Java.Lang.Object
     {
-        public double Latitude { get; set; }
-        public double Longitude { get; set; }
     }
 
     public interface ILocationListener : Android.Runtime.IJavaObject

@@ -46,9 +46,7 @@ namespace Android.Media
 
     public enum RingtoneType
     {
-        Ringtone = 1,
         Notification = 2,
-        Alarm = 4
     }
 
     public static class RingtoneManager

@@ -10,11 +10,6 @@ namespace Android.OS
 
     public abstract class AsyncTask<TParams, TProgress, TResult> : Java.Lang.Object
     {
-        public AsyncTaskStatus GetStatus()
-        {
-            return status;
-        }
-
         private AsyncTaskStatus status = AsyncTaskStatus.Pending;
 
         public bool IsCancelled { get; private set; }

@@ -22,11 +22,6 @@ namespace Android.OS
             }
         }
 
-        public ICollection<string> KeySet()
-        {
-            return new List<string>(map.Keys);
-        }
-
         public bool ContainsKey(string key)
         {
             return map.ContainsKey(key);
@@ -73,14 +68,6 @@ namespace Android.OS
             map.Clear();
         }
 
-        public void PutAll(Bundle bundle)
-        {
-            foreach (var p in bundle.map)
-            {
-                map[p.Key] = p.Value;
-            }
-        }
-
         private T Read<T>(string key, T defaultValue)
         {
             object v;
@@ -98,21 +85,13 @@ namespace Android.OS
         public int GetInt(string key) { return Read(key, 0); }
         public int GetInt(string key, int defaultValue) { return Read(key, defaultValue); }
         public void PutLong(string key, long value) { map[key] = value; }
-        public long GetLong(string key) { return Read(key, 0L); }
-        public long GetLong(string key, long defaultValue) { return Read(key, defaultValue); }
         public void PutDouble(string key, double value) { map[key] = value; }
-        public double GetDouble(string key) { return Read(key, 0.0); }
         public void PutFloat(string key, float value) { map[key] = value; }
-        public float GetFloat(string key) { return Read(key, 0f); }
         public void PutBoolean(string key, bool value) { map[key] = value; }
         public bool GetBoolean(string key) { return Read(key, false); }
         public bool GetBoolean(string key, bool defaultValue) { return Read(key, defaultValue); }
-        public void PutIntArray(string key, int[] value) { map[key] = value == null ? null : (int[])value.Clone(); }
-        public int[] GetIntArray(string key) { var a = Read<int[]>(key, null); return a == null ? null : (int[])a.Clone(); }
         public void PutStringArray(string key, string[] value) { map[key] = value == null ? null : (string[])value.Clone(); }
         public string[] GetStringArray(string key) { var a = Read<string[]>(key, null); return a == null ? null : (string[])a.Clone(); }
-        public void PutBooleanArray(string key, bool[] value) { map[key] = value == null ? null : (bool[])value.Clone(); }
-        public bool[] GetBooleanArray(string key) { var a = Read<bool[]>(key, null); return a == null ? null : (bool[])a.Clone(); }
         public void PutBundle(string key, Bundle value) { map[key] = value; }
         public Bundle GetBundle(string key) { return Read<Bundle>(key, null); }
 

@@ -13,8 +13,6 @@ namespace Android.Util
         public static int Debug(string tag, string msg) { return Write('D', tag, msg); }
         public static int Error(string tag, string msg) { return Write('E', tag, msg); }
         public static int Warn(string tag, string msg) { return Write('W', tag, msg); }
-        public static int Verbose(string tag, string msg) { return Write('V', tag, msg); }
-        public static int Wtf(string tag, string msg) { return Write('A', tag, msg); }
         public static int Info(string tag, string format, params object[] args) { return Write('I', tag, string.Format(format, args)); }
         public static int Debug(string tag, string format, params object[] args) { return Write('D', tag, string.Format(format, args)); }
         public static int Error(string tag, string format, params object[] args) { return Write('E', tag, string.Format(format, args)); }

@@ -5,7 +5,6 @@ namespace Android.Views
 {
     public enum Keycode
     {
-        Unknown = 0,
         Home = 3,
         Back = 4,
         Menu = 82
@@ -22,11 +21,9 @@ namespace Android.Views
         public KeyEvent(KeyEventActions action, Keycode code)
         {
             Action = action;
-            KeyCode = code;
         }
 
         public KeyEventActions Action { get; private set; }
-        public Keycode KeyCode { get; private set; }
     }
 
     public enum MotionEventActions
@@ -41,37 +38,18 @@ namespace Android.Views
         internal MotionEvent(MotionEventActions action, float x, float y)
         {
             Action = action;
-            X = x;
-            Y = y;
         }
 
         public MotionEventActions Action { get; private set; }
-        public float X { get; private set; }
-        public float Y { get; private set; }
-
-        public float GetX()
-        {
-            return X;
-        }
-
-        public float GetY()
-        {
-            return Y;
-        }
     }
 
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
         Top = 48,
         Bottom = 80,
         Left = 3,
         Right = 5,
         Start = 8388611,
-        End = 8388613,
-        Center = 17,
-        CenterHorizontal = 1,
-        CenterVertical = 16
     }
 }

@@ -10,7 +10,6 @@ namespace Android.Views
     {
         IMenuItem Add(string title);
         IMenuItem Add(int groupId, int itemId, int order, string title);
-        IMenuItem FindItem(int id);
         int Size();
         IMenuItem GetItem(int index);
         void Clear();
@@ -43,11 +42,6 @@ namespace Android.Views
             var i = new MenuItemImpl(this, itemId, order, title);
             Items.Add(i);
             return i;
-        }
-
-        public IMenuItem FindItem(int id)
-        {
-            return Find(id);
         }
 
         internal MenuItemImpl Find(int id)

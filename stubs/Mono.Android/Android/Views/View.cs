@@ -152,11 +152,6 @@ namespace Android.Views
             Node.Background = color.ToString();
         }
 
-        public void SetBackgroundResource(int resid)
-        {
-            Node.Background = Context.Resources.GetResourceEntryName(resid);
-        }
-
         public void SetMinimumHeight(int minHeight)
         {
             Put("minHeight", minHeight);
@@ -247,11 +242,6 @@ namespace Android.Views
         public void StartAnimation(Android.Views.Animations.Animation animation)
         {
             Put("animation", animation == null ? null : animation.Name);
-        }
-
-        public void ClearAnimation()
-        {
-            Put("animation", null);
         }
 
         public Android.Views.Animations.Animation Animation

@@ -6,9 +6,7 @@ namespace Android.Views
     [Flags]
     public enum WindowManagerFlags
     {
-        KeepScreenOn = 0x80,
         Fullscreen = 0x400,
-        ForceNotFullscreen = 0x800
     }
 
     public enum WindowFeatures
@@ -28,16 +26,6 @@ namespace Android.Views
         public void AddFlags(WindowManagerFlags flags)
         {
             Flags |= flags;
-        }
-
-        public void ClearFlags(WindowManagerFlags flags)
-        {
-            Flags &= ~flags;
-        }
-
-        public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask)
-        {
-            Flags = (Flags & ~mask) | (flags & mask);
         }
 
         internal bool NoTitle { get; private set; }

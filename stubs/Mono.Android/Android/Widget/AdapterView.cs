@@ -137,7 +137,6 @@ namespace Android.Widget
         {
             for (int i = 0; i < ChildCount; i++)
             {
-                var row = new StringBuilder();
                 var v = GetChildAt(i);
                 string line = v.Line();
                 var inner = new StringBuilder();

@@ -20,11 +20,6 @@ namespace Android.Widget
         {
             Peer.Image = bm == null ? null : bm.Name + " " + bm.Width + "x" + bm.Height;
         }
-
-        public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable)
-        {
-            Peer.Image = drawable == null ? null : drawable.Name;
-        }
     }
 
     public class ImageButton : ImageView

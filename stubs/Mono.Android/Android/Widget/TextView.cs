@@ -13,8 +13,6 @@ namespace Android.Widget
         public enum BufferType
         {
             Normal = 0,
-            Spannable = 1,
-            Editable = 2
         }
 
         public virtual string Text

@@ -4,11 +4,5 @@ namespace Java.Interop
     [System.AttributeUsage(System.AttributeTargets.Method)]
     public sealed class ExportAttribute : System.Attribute
     {
-        public ExportAttribute(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
     }
 }

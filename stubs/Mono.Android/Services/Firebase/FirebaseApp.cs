@@ -80,18 +80,15 @@ namespace Firebase
         private FirebaseOptions(Builder builder)
         {
             ApplicationId = builder.applicationId;
-            ApiKey = builder.apiKey;
             GcmSenderId = builder.gcmSenderId;
         }
 
         public string ApplicationId { get; private set; }
-        public string ApiKey { get; private set; }
         public string GcmSenderId { get; private set; }
 
         public sealed class Builder : Java.Lang.Object
         {
             internal string applicationId;
-            internal string apiKey;
             internal string gcmSenderId;
 
             public Builder SetApplicationId(string applicationId)
@@ -102,7 +99,6 @@ namespace Firebase
 
             public Builder SetApiKey(string apiKey)
             {
-                this.apiKey = apiKey;
                 return this;
             }
 

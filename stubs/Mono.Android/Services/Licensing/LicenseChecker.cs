@@ -12,11 +12,8 @@ namespace Google.Android.Vending.Licensing
 
     public enum LicenseCheckerErrorCode
     {
-        InvalidPackageName = 1,
-        NonMatchingUid = 2,
         NotMarketManaged = 3,
         CheckInProgress = 4,
-        InvalidPublicKey = 5,
         MissingPermission = 6
     }
 

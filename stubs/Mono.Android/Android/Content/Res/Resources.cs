@@ -61,11 +61,6 @@ namespace Android.Content.Res
             return n.Substring(0, n.IndexOf('/'));
         }
 
-        public int GetIdentifier(string name, string defType, string defPackage)
-        {
-            return device.ResourceId(defType, name);
-        }
-
         private void ReadValues()
         {
             if (strings != null)
@@ -153,11 +148,6 @@ namespace Android.Content.Res
             return string.Format(GetString(id).Replace("%s", "{0}").Replace("%d", "{0}"), formatArgs);
         }
 
-        public Java.Lang.ICharSequence GetTextFormatted(int id)
-        {
-            return new Java.Lang.String(GetString(id));
-        }
-
         public string[] GetStringArray(int id)
         {
             string n = Name(id);
@@ -224,7 +214,6 @@ namespace Android.Content.Res
 
     public enum Orientation
     {
-        Undefined = 0,
         Portrait = 1,
         Landscape = 2
     }

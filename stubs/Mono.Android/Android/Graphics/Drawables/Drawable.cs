@@ -21,11 +21,4 @@ namespace Android.Graphics.Drawables
         {
         }
     }
-
-    public class BitmapDrawable : Drawable
-    {
-        internal BitmapDrawable(string name) : base(name)
-        {
-        }
-    }
 }

@@ -5,17 +5,11 @@ namespace AndroidX.AppCompat.App
 {
     public class ActionBarDrawerToggle : Java.Lang.Object, AndroidX.DrawerLayout.Widget.DrawerLayout.IDrawerListener
     {
-        private readonly Android.App.Activity activity;
         private readonly AndroidX.DrawerLayout.Widget.DrawerLayout drawerLayout;
-        private readonly int openDescription;
-        private readonly int closeDescription;
 
         public ActionBarDrawerToggle(Android.App.Activity activity, AndroidX.DrawerLayout.Widget.DrawerLayout drawerLayout, int openDrawerContentDescRes, int closeDrawerContentDescRes)
         {
-            this.activity = activity;
             this.drawerLayout = drawerLayout;
-            openDescription = openDrawerContentDescRes;
-            closeDescription = closeDrawerContentDescRes;
             DrawerIndicatorEnabled = true;
             activity.Resources.GetString(openDrawerContentDescRes);
             activity.Resources.GetString(closeDrawerContentDescRes);
@@ -66,14 +60,6 @@ namespace AndroidX.AppCompat.App
         }
 
         public virtual void OnDrawerClosed(View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerSlide(View drawerView, float slideOffset)
-        {
-        }
-
-        public virtual void OnDrawerStateChanged(int newState)
         {
         }
     }

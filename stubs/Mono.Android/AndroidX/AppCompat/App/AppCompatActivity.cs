@@ -1,6 +1,4 @@
 // Stands in for AndroidX.AppCompat.App.AppCompatActivity and ActionBar: an activity with the support action bar (title from its label).
-using Android.OS;
-
 namespace AndroidX.AppCompat.App
 {
     public class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity

@@ -17,8 +17,6 @@ namespace AndroidX.DrawerLayout.Widget
         {
             void OnDrawerClosed(View drawerView);
             void OnDrawerOpened(View drawerView);
-            void OnDrawerSlide(View drawerView, float slideOffset);
-            void OnDrawerStateChanged(int newState);
         }
 
         private List<IDrawerListener> Listeners
@@ -52,11 +50,6 @@ namespace AndroidX.DrawerLayout.Widget
         public void AddDrawerListener(IDrawerListener listener)
         {
             Listeners.Add(listener);
-        }
-
-        public void RemoveDrawerListener(IDrawerListener listener)
-        {
-            Listeners.Remove(listener);
         }
 
         private static bool IsDrawer(ViewNode n)
@@ -123,14 +116,6 @@ namespace AndroidX.DrawerLayout.Widget
         public void CloseDrawer(int gravity)
         {
             Move(DrawerOf(gravity), false);
-        }
-
-        public void CloseDrawers()
-        {
-            foreach (var d in Drawers.ToList())
-            {
-                Move(d, false);
-            }
         }
 
         // The slide ends after the current callback; then the listeners hear of it.

@@ -81,10 +81,6 @@ namespace AndroidX.Fragment.App
             host.StartActivityForResult(intent, requestCode);
         }
 
-        public virtual void OnAttach(Context context)
-        {
-        }
-
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -92,10 +88,6 @@ namespace AndroidX.Fragment.App
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             return null;
-        }
-
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState)
-        {
         }
 
         public virtual void OnViewStateRestored(Bundle savedInstanceState)
@@ -134,10 +126,6 @@ namespace AndroidX.Fragment.App
         {
         }
 
-        public virtual void OnDetach()
-        {
-        }
-
         public virtual void OnSaveInstanceState(Bundle outState)
         {
         }
@@ -148,7 +136,6 @@ namespace AndroidX.Fragment.App
         {
             host = activity;
             manager = fm;
-            OnAttach(activity);
             OnCreate(savedState);
             stage = Stage.Created;
         }
@@ -158,7 +145,6 @@ namespace AndroidX.Fragment.App
             view = OnCreateView(new LayoutInflater(host), container, savedState);
             if (view != null)
             {
-                OnViewCreated(view, savedState);
                 if (container != null)
                 {
                     container.AddView(view);
@@ -204,7 +190,6 @@ namespace AndroidX.Fragment.App
                 view = null;
             }
             OnDestroy();
-            OnDetach();
             stage = Stage.New;
             host = null;
         }

@@ -22,11 +22,6 @@ namespace AndroidX.Fragment.App
             get { return fragments.ToList(); }
         }
 
-        public Fragment FindFragmentByTag(string tag)
-        {
-            return fragments.LastOrDefault(f => f.Tag == tag);
-        }
-
         // Adds a fragment and moves it up to the activity's state (view made in the container, if any).
         internal void Add(Fragment f, string tag, Android.Views.ViewGroup container)
         {
@@ -133,7 +128,7 @@ namespace AndroidX.Fragment.App
             return b;
         }
 
-        // Makes the fragments again from a saved state: each through its empty constructor, then OnAttach and OnCreate with its bundle.
+        // Makes the fragments again from a saved state: each through its empty constructor, then OnCreate with its bundle.
         internal void Restore(Bundle b)
         {
             for (int i = 0; b.ContainsKey(i.ToString()); i++)

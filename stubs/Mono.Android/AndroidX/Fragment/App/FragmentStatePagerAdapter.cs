@@ -3,19 +3,13 @@ namespace AndroidX.Fragment.App
 {
     public abstract class FragmentStatePagerAdapter : Java.Lang.Object
     {
-        public const int BehaviorSetUserVisibleHint = 0;
         public const int BehaviorResumeOnlyCurrentFragment = 1;
         public const int PositionUnchanged = -1;
         public const int PositionNone = -2;
 
         protected FragmentStatePagerAdapter(FragmentManager fm, int behavior)
         {
-            Manager = fm;
-            Behavior = behavior;
         }
-
-        internal FragmentManager Manager { get; private set; }
-        internal int Behavior { get; private set; }
 
         public abstract int Count { get; }
 

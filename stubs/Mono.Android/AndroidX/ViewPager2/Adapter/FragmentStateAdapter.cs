@@ -18,10 +18,5 @@ namespace AndroidX.ViewPager2.Adapter
         internal AndroidX.Lifecycle.Lifecycle Lifecycle { get; private set; }
 
         public abstract AndroidX.Fragment.App.Fragment CreateFragment(int position);
-
-        public virtual bool ContainsItem(long itemId)
-        {
-            return itemId >= 0 && itemId < ItemCount;
-        }
     }
 }

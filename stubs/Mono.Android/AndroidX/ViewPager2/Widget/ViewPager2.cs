@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Android.Content;
 using Android.Views;
-using AndroidX.Fragment.App;
 using AndroidX.ViewPager2.Adapter;
 
 namespace AndroidX.ViewPager2.Widget
@@ -12,7 +11,6 @@ namespace AndroidX.ViewPager2.Widget
     public class ViewPager2 : ViewGroup, Phone.ILayoutPass, Phone.IShownChildren
     {
         public const int OrientationHorizontal = 0;
-        public const int OrientationVertical = 1;
         public const int OffscreenPageLimitDefault = -1;
 
         public ViewPager2(Context context) : base(context)
@@ -27,10 +25,6 @@ namespace AndroidX.ViewPager2.Widget
             }
 
             public virtual void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels)
-            {
-            }
-
-            public virtual void OnPageScrollStateChanged(int state)
             {
             }
         }
@@ -78,8 +72,6 @@ namespace AndroidX.ViewPager2.Widget
             }
         }
 
-        public bool UserInputEnabled { get; set; } = true;
-
         public AndroidX.RecyclerView.Widget.RecyclerView.Adapter Adapter
         {
             get { return S.Adapter; }
@@ -123,11 +115,6 @@ namespace AndroidX.ViewPager2.Widget
         public void RegisterOnPageChangeCallback(OnPageChangeCallback callback)
         {
             S.Callbacks.Add(callback);
-        }
-
-        public void UnregisterOnPageChangeCallback(OnPageChangeCallback callback)
-        {
-            S.Callbacks.Remove(callback);
         }
 
         public void SetCurrentItem(int item, bool smoothScroll)
