@@ -190,9 +190,12 @@ namespace Examen_C_Free
 
 		private void LoadPictures()
 		{
-			// A question without a picture leaves the ImageView untouched.
+			// A question without a picture clears the ImageView, which a reused page may still fill.
 			if (string.IsNullOrEmpty(NamePicture))
+			{
+				_View.FindViewById<ImageView>(IdImagePicture).SetImageBitmap(null);
 				return;
+			}
 
 			// The asset path is Kat_Tek_Bil written twice, then "/", then NamePicture, then
 			// ".png". For example, "ab" and "12" give "abab/12.png".
@@ -391,23 +394,24 @@ namespace Examen_C_Free
 		}
 
 		/// <summary>
-		/// An empty answer text hides the button and removes it from the layout. The field still
-		/// holds the reference, so colour calls on it touch a detached view.
+		/// An empty answer text hides the button (Gone, so it takes no room) and unhooks it. The
+		/// pages are reused for the next ticket, so an answer text shows the button again.
 		/// </summary>
 		private void Obnovit_Button(Button mButton, Bundle args, string stext)
 		{
 			if (!string.IsNullOrEmpty(args.GetString(stext)) && mButton != null)
 			{
 				mButton.Text = args.GetString(stext);
+				mButton.Visibility = ViewStates.Visible;
+				mButton.Click -= BtnOtvet_Click;
+				mButton.Click += BtnOtvet_Click;
 				return;
 			}
 			if (mButton != null)
 			{
-				mButton.Visibility = ViewStates.Invisible;
-				LinearLayout layoutButtons = _View.FindViewById<LinearLayout>(IdLayoutButtons);
+				mButton.Visibility = ViewStates.Gone;
 				mButton.Click -= BtnOtvet_Click;
 				mButton.Text = "";
-				layoutButtons.RemoveView(mButton);
 			}
 		}
 

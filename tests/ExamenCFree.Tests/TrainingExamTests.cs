@@ -76,22 +76,25 @@ namespace ExamenCFree.Tests
             ZakrytReklamu(device);
             Assert.Contains("Main_Ekzamen | Билет № 2", device.Screen());
             Assert.Contains("[page 1/8]", device.Screen());
+            // The reused page shows all five answers of ticket 2's first question, where ticket 1's
+            // had two, and clears ticket 1's picture, as this question has none.
+            Assert.Equal("imageView_Picture ImageView", Stroka(device, "imageView_Picture"));
+            Assert.Equal(5, Otvetit(device, 1, true));
+            device.Click("toggleButton1");
+            Assert.Contains("[tint LightGreen]", Stroka(device, "btnOtvet5"));
             device.Menu("action_pred_bilet");
             ZakrytReklamu(device);
             device.Menu("action_pred_bilet");
             ZakrytReklamu(device);
             Assert.Contains("Main_Ekzamen | Билет № 1", device.Screen());
 
-            // AV off, AB on. Setting saves in its OnStop, after the main menu has resumed, so the
-            // menu reads the flags on its next resume.
+            // AV off, AB on: the main menu reads them as soon as Setting is left.
             device.Back();
             device.Back();
             device.Drawer();
             device.ClickItem("mLeftDrawer", 0);
             device.Click("cbNo1");
             device.Click("cbNo2");
-            device.Back();
-            device.Click("ButtonObuchenie");
             device.Back();
             OtkrytBilet(device, 0);
             device.Click("btnOtvet1");
