@@ -74,9 +74,10 @@ namespace Examen_C_Free
             return true;
         }
 
-        protected override void OnStop()
+        protected override void OnPause()
         {
 
+            // Saved on pause, before the screen returned to resumes and reads Setting.dat.
             // Loading first keeps slots other than 0 to 3 as they were saved. A fresh
             // MassivSetting is used when nothing loads.
             MassivSetting Setting2 = SaveLoadSetting.LoadBinaryFormate("Setting.dat");
@@ -113,11 +114,6 @@ namespace Examen_C_Free
             cbNo1.Dispose();
             cbNo2.Dispose();
             cbNo3.Dispose();
-            base.OnStop();
-        }
-
-        protected override void OnPause()
-        {
             base.OnPause();
             AdReklama.Pause();
         }

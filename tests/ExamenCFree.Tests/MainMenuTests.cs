@@ -86,6 +86,7 @@ namespace ExamenCFree.Tests
         public void SettingsSavedOnLeavingShownAfterRestartAndUsedByMainMenu()
         {
             var device = Telefon.Novyi();
+            Telefon.RazreshitDisk(device);
             device.Drawer();
             device.ClickItem("mLeftDrawer", 0);
             Assert.IsType<Setting>(device.TopActivity);
@@ -96,14 +97,15 @@ namespace ExamenCFree.Tests
             device.Back();
             Assert.Equal(new[] { 1, 0, 0, 1 }, SaveLoadSetting.LoadBinaryFormate("Setting.dat").MassSetting.Take(4));
 
-            device = Telefon.Perezapusk(device);
-            // "Без звука" is on: the study screen opens without the sound.
-            Telefon.RazreshitDisk(device);
+            // "Без звука" is on at once: the very next study screen opens without the sound.
+            device.Events.Clear();
             device.Click("ButtonObuchenie");
             Assert.IsType<Obuchenie_Bileti_Kat>(device.TopActivity);
             Assert.DoesNotContain(device.Events, e => e.StartsWith("sound:"));
             device.Back();
 
+            device = Telefon.Perezapusk(device);
+            device.Dialog(false);
             device.Drawer();
             device.ClickItem("mLeftDrawer", 0);
             Assert.True(Galochka(device, Resource.Id.cbNo0));
