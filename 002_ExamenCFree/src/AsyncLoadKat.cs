@@ -98,6 +98,7 @@ namespace Examen_C_Free
                 }
                 OnCancelled();
             }
+            ds?.Dispose();
             myBinaryFormatter = null;
             return КатегорияS;
         }

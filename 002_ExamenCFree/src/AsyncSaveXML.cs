@@ -12,9 +12,8 @@ namespace Examen_C_Free
     {
         protected override int RunInBackground(params DLLSerealiz.КатегорияКласс[] @params) //C#
         {
-            string fileName = "KategoryFile";
-            // The relative file name resolves against the process working directory, not the app's
-            // files folder.
+            // The file goes into the app's files folder, as the other saved files do.
+            string fileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/KategoryFile";
             XmlTextWriter textWritter = new XmlTextWriter(fileName, Encoding.UTF8);
             textWritter.WriteStartDocument();
             textWritter.WriteStartElement("root");

@@ -74,9 +74,9 @@ namespace Examen_C_Free
                     {
                         editor.PutInt("iNumberKillAd", iNumberKillAd);
                         editor.PutBoolean("adClik", isClik);
-                        // Only the day of the month is stored (for example "7" on the 7th), not
-                        // the full date, so the same day in the next month compares as equal.
-                        editor.PutString("adDate", System.DateTime.Today.Day.ToString("d"));
+                        // The whole date is stored, so LoadPreferences clears the click flag on
+                        // another day, the same day of a later month too.
+                        editor.PutString("adDate", System.DateTime.Today.ToString("d"));
                         editor.PutBoolean("AppCheckedLicense", CheckedLicense.AppCheckedLicense);
 
                         // DateFirstLoaded is rewritten only when it already equals today's day
@@ -117,8 +117,8 @@ namespace Examen_C_Free
 
             // With no saved date, the default is today, so a first run keeps the saved click flag
             // instead of clearing it.
-            string strDate = sharedPreferences.GetString("adDate", System.DateTime.Today.Day.ToString("d"));
-            if (System.DateTime.Today.Day.ToString("d").Equals(strDate) == false)
+            string strDate = sharedPreferences.GetString("adDate", System.DateTime.Today.ToString("d"));
+            if (System.DateTime.Today.ToString("d").Equals(strDate) == false)
             { isClik = false; }
 
             CheckedLicense.DateFirstLoaded = sharedPreferences.GetString("DateFirstLoaded", System.DateTime.Today.Day.ToString("d"));
@@ -488,11 +488,11 @@ namespace Examen_C_Free
                         Accuracy = Android.Locations.Accuracy.NoRequirement
                     };
                     // Only providers that are enabled are picked; if none are, the provider name
-                    // may be null.
+                    // is null and mLoc stays null.
                     string locationProvider = lm.GetBestProvider(criteria, true);
                     // Uses the cached fix only; no updates are requested, so the listener methods
                     // below never receive any calls.
-                    mLoc = lm.GetLastKnownLocation(locationProvider);
+                    if (locationProvider != null) { mLoc = lm.GetLastKnownLocation(locationProvider); }
 
                     lm.Dispose();
                 }
@@ -505,7 +505,7 @@ namespace Examen_C_Free
                     Accuracy = Android.Locations.Accuracy.NoRequirement
                 };
                 string locationProvider = lm.GetBestProvider(criteria, true);
-                mLoc = lm.GetLastKnownLocation(locationProvider);
+                if (locationProvider != null) { mLoc = lm.GetLastKnownLocation(locationProvider); }
               
                 lm.Dispose();
             }

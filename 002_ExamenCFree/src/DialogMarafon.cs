@@ -217,9 +217,10 @@ namespace Examen_C_Free
                 if (playerAudio.IsPlaying)
                 {
                     playerAudio.Stop();
-                    // After Stop and Reset the old player is dropped without Release and a new one
-                    // is created to restart from the beginning.
+                    // After Stop and Reset the old player is released and a new one is created to
+                    // restart from the beginning.
                     playerAudio.Reset();
+                    playerAudio.Release();
                     playerAudio = Android.Media.MediaPlayer.Create(Android.App.Application.Context, Resource.Raw.Zvuk_Tik);
                     playerAudio.Start();
                 }

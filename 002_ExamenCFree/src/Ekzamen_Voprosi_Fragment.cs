@@ -166,10 +166,12 @@ namespace Examen_C_Free
                 istr = assetManager.Open(filePath);
                 Android.Graphics.BitmapFactory.Options options = new Android.Graphics.BitmapFactory.Options();
                 bitmap = BitmapFactory.DecodeStream(istr, null, options);
-                // The fallback reads the same stream again after a failed decode.
+                // The fallback opens the asset again for each read after a failed decode.
                 if (bitmap == null)
                 {
                     options.InJustDecodeBounds = true;
+                    istr.Dispose();
+                    istr = assetManager.Open(filePath);
                     bitmap = BitmapFactory.DecodeStream(istr, null, options);
                     int imageHeight = options.OutHeight;
                     int imageWidth = options.OutWidth;
@@ -179,16 +181,18 @@ namespace Examen_C_Free
                     int deviceWidth = displaymetrics.WidthPixels;
                     int deviceHeight = displaymetrics.HeightPixels;
                     options.InSampleSize = 1;
-                    bitmap = BitmapFactory.DecodeStream(istr, new Rect(0, 0, imageHeight, imageWidth), options);
+                    istr.Dispose();
+                    istr = assetManager.Open(filePath);
+                    bitmap = BitmapFactory.DecodeStream(istr, new Rect(0, 0, imageWidth, imageHeight), options);
                 }
             }
-            catch (IOException e)
+            catch (Exception e) when (e is IOException || e is Java.IO.IOException)
             {
                 Log.Debug("ExamenC", e.ToString());
             }
             finally
             {
-                istr.Dispose();
+                istr?.Dispose();
             }
             assetManager = null;
             istr = null;
@@ -215,8 +219,9 @@ namespace Examen_C_Free
                 imageView.SetImageBitmap(MyBitmap);
                 mStringBuilder.Clear();
 
-                // The bitmap is disposed right after being set on the ImageView.
-                MyBitmap.Dispose();
+                // The bitmap, null when it did not load, is disposed right after being set on the
+                // ImageView.
+                MyBitmap?.Dispose();
                 imageView.Dispose();
                 MyBitmap = null;
             }
@@ -273,8 +278,8 @@ namespace Examen_C_Free
         }
         public override void OnStop()
         {
-            // Calls base.OnPause, not base.OnStop, then releases the view references.
-            base.OnPause();
+            // Releases the view references after base.OnStop.
+            base.OnStop();
             CleareView();
         }
         public override void OnDestroyView()
@@ -381,6 +386,14 @@ namespace Examen_C_Free
                     btnOtvet5.Click -= BtnOtvet_Click;
                     btnOtvet5.Click += BtnOtvet_Click;
                 }
+                // CleareView blanked the offline notice; it comes back while the phone is offline.
+                if (!AdReklama.CheckDataConnection())
+                {
+                    TextView mTextViewDobav = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
+                    mTextViewDobav.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+                    mTextViewDobav.Click -= TextView_NoOnline_Click;
+                    mTextViewDobav.Click += TextView_NoOnline_Click;
+                }
             }
             else
             {
@@ -414,6 +427,11 @@ namespace Examen_C_Free
                 Obnovit_Button(btnOtvet3, args, "Otvet3");
                 Obnovit_Button(btnOtvet4, args, "Otvet4");
                 Obnovit_Button(btnOtvet5, args, "Otvet5");
+                // A refilled page starts from neutral colours; ОбновитьЦветаКнопок paints the answer.
+                for (int i = 1; i <= 5; i++)
+                {
+                    SetColorButtonForNumber(i, Color.LightGray);
+                }
 
                 LoadPictures();
                 ОбновитьЦветаКнопок();
@@ -426,25 +444,26 @@ namespace Examen_C_Free
         }
 
         /// <summary>
-        /// An empty answer hides the button and removes it from Layout01, so questions with fewer
-        /// than five answers show fewer buttons. A removed button stays out of the layout for the
-        /// life of the view.
+        /// An empty answer hides the button (Gone, so it takes no room) and unhooks it, so
+        /// questions with fewer than five answers show fewer buttons. A reused page shows and
+        /// hooks the button again when its next question has that answer.
         /// </summary>
         void Obnovit_Button(Button mButton, Bundle args, string stext)
         {
             if (!string.IsNullOrEmpty(args.GetString(stext)) && mButton != null)
             {
                 mButton.Text = args.GetString(stext);
+                mButton.Visibility = ViewStates.Visible;
+                mButton.Click -= BtnOtvet_Click;
+                mButton.Click += BtnOtvet_Click;
             }
             else
             {
                 if (mButton != null)
                 {
-                    mButton.Visibility = ViewStates.Invisible;
-                    LinearLayout Layout01 = _View.FindViewById<LinearLayout>(Resource.Id.Layout01);
+                    mButton.Visibility = ViewStates.Gone;
                     mButton.Click -= BtnOtvet_Click;
                     mButton.Text = "";
-                    Layout01.RemoveView(mButton);
                 }
             }
         }

@@ -163,21 +163,25 @@ namespace Examen_C_Free
 				stream = assets.Open(filePath);
 				BitmapFactory.Options options = new BitmapFactory.Options();
 				bitmap = BitmapFactory.DecodeStream(stream, null, options);
-				// When the first decode returns null, the stream is read again with
-				// InJustDecodeBounds only to get the size, then decoded once more. Any failure
-				// here is just logged, and the method returns null.
+				// When the first decode returns null, the asset is opened and read again with
+				// InJustDecodeBounds only to get the size, then opened and decoded once more. Any
+				// failure here is just logged, and the method returns null.
 				if (bitmap == null)
 				{
 					options.InJustDecodeBounds = true;
+					stream.Dispose();
+					stream = assets.Open(filePath);
 					bitmap = BitmapFactory.DecodeStream(stream, null, options);
 					int height = options.OutHeight;
 					int width = options.OutWidth;
 					options.InJustDecodeBounds = false;
 					options.InSampleSize = 1;
-					bitmap = BitmapFactory.DecodeStream(stream, new Rect(0, 0, height, width), options);
+					stream.Dispose();
+					stream = assets.Open(filePath);
+					bitmap = BitmapFactory.DecodeStream(stream, new Rect(0, 0, width, height), options);
 				}
 			}
-			catch (IOException ex)
+			catch (Exception ex) when (ex is IOException || ex is Java.IO.IOException)
 			{
 				Log.Debug(LogTag, ex.ToString());
 			}
@@ -210,7 +214,7 @@ namespace Examen_C_Free
 			ImageView imageView = _View.FindViewById<ImageView>(IdImagePicture);
 			imageView.SetImageBitmap(bitmap);
 			path.Clear();
-			bitmap.Dispose();
+			bitmap?.Dispose();
 			imageView.Dispose();
 		}
 
@@ -237,8 +241,8 @@ namespace Examen_C_Free
 			btnOtvet5.Click += BtnOtvet_Click;
 
 			TextView textNoOnline = _View.FindViewById<TextView>(IdTextNoOnline);
-			// The connection is checked only when the view is created. The offline notice does not
-			// update if the connection changes later.
+			// The connection is checked when the view is created, and again on resume after
+			// OnStop blanked the notice.
 			if (!AdReklama.CheckDataConnection())
 			{
 				textNoOnline.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
@@ -364,6 +368,13 @@ namespace Examen_C_Free
 			{
 				btnOtvet5.Click -= BtnOtvet_Click;
 				btnOtvet5.Click += BtnOtvet_Click;
+			}
+			if (!AdReklama.CheckDataConnection())
+			{
+				TextView textNoOnline = _View.FindViewById<TextView>(IdTextNoOnline);
+				textNoOnline.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+				textNoOnline.Click -= TextView_NoOnline_Click;
+				textNoOnline.Click += TextView_NoOnline_Click;
 			}
 			// The activity is asked to push this fragment's data, using Tag and gNumberFrag,
 			// once the buttons are re-fetched: after OnStop they would still be null.

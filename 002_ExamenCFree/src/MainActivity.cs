@@ -199,6 +199,7 @@ namespace Examen_C_Free
 
                     OverridePendingTransition(Resource.Animation.abc_fade_in, Resource.Animation.abc_fade_out);
                     Finish();
+                    return;
                 }
             }
 
@@ -1106,6 +1107,10 @@ namespace Examen_C_Free
                 checker.OnDestroy();
             }
 
+            if (playerAudio != null)
+            {
+                playerAudio.Release();
+            }
 
             Log.Info("ExamenC", "Запуск разрушителя главного экрана");
         }
@@ -1127,6 +1132,7 @@ namespace Examen_C_Free
                 {
                     playerAudio.Stop();
                     playerAudio.Reset();
+                    playerAudio.Release();
                     playerAudio = MediaPlayer.Create(this, Resource.Raw.zvukP);
                     playerAudio.Start();
                 }

@@ -101,6 +101,7 @@ namespace Examen_C_Free
                     }
                     OverridePendingTransition(Resource.Animation.animAlpha, Resource.Animation.animAlpha2);
                     Finish();
+                    return;
                 }
             }
 

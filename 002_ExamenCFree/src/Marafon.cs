@@ -585,13 +585,13 @@ namespace Examen_C_Free
                     Java.Lang.StringBuilder StrB = new Java.Lang.StringBuilder();
                     StrB.Append(КоличествоВерныхОтветов.ToString());
                     BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
-                    // Here the weight is the count itself, without the +1 used in OnCreate, so a
-                    // zero count gets no weight.
-                    BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse(КоличествоВерныхОтветов.ToString()));
+                    // The weight is the count plus one, as in OnCreate, so a zero count keeps its
+                    // share.
+                    BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
                     Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
                     StrB1.Append(КоличествоНеВерныхОтветов.ToString());
                     BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-                    BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse(КоличествоНеВерныхОтветов.ToString()));
+                    BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
 
                     // Reload-modify-save: the whole answers file is read, one cell set and all of
                     // it written back. A missing or unreadable file starts from an empty array.

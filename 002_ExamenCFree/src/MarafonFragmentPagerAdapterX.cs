@@ -17,7 +17,7 @@ namespace Examen_C_Free
 {
     /// <summary>
     /// Builds its page list once, in the constructor, from the category and the saved marathon
-    /// answers; the fragments are made early and handed out by position.
+    /// answers; CreateFragment makes a page's fragment from that list.
     /// </summary>
     public class MarafonFragmentPagerAdapterX : FragmentStateAdapter
     {
@@ -68,9 +68,14 @@ namespace Examen_C_Free
 
         public override int ItemCount => arrayList.Size();
 
+        /// <summary>
+        /// The kept fragments only describe the pages: each call gives a new fragment for the
+        /// same question, as the pager may ask again for a page whose fragment it removed.
+        /// </summary>
         public override AndroidX.Fragment.App.Fragment CreateFragment(int position)
         {
-            return (AndroidX.Fragment.App.Fragment)arrayList.Get(position);
+            Marafon_Voprosi_FragmentX fragment = (Marafon_Voprosi_FragmentX)arrayList.Get(position);
+            return Marafon_Voprosi_FragmentX.newInstance2(fragment.gNumberFrag, fragment.NumberBileta, fragment.NumberVopros);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Examen_C_Free
 	/// colours the buttons. All question data comes from the hosting Marafon activity, so it must
 	/// only be attached to a Marafon.
 	/// </summary>
-	public class Marafon_Voprosi_FragmentX : Fragment
+	public class Marafon_Voprosi_FragmentX : AndroidX.Fragment.App.Fragment
 
     {
 
@@ -189,7 +189,7 @@ namespace Examen_C_Free
 
 		/// <summary>
 		/// Returns null when the asset cannot be opened. The IOException is only logged, and the
-		/// stream is always closed.
+		/// stream is always closed. Each retry opens the asset anew, as a decode reads the stream.
 		/// </summary>
 		public Bitmap getBitmapFromAsset(string filePath)
 
@@ -224,6 +224,8 @@ namespace Examen_C_Free
 				{
 
 					Options.InJustDecodeBounds = true;
+					istr.Dispose();
+					istr = assetManager.Open(filePath);
 
 					bitmap = BitmapFactory.DecodeStream(istr, null, Options);
 
@@ -246,16 +248,18 @@ namespace Examen_C_Free
 
 
 					Options.InSampleSize = 1;
+					istr.Dispose();
+					istr = assetManager.Open(filePath);
 
 
 
-					bitmap = BitmapFactory.DecodeStream(istr, new Rect(0, 0, imageHeight, imageWidth), Options);
+					bitmap = BitmapFactory.DecodeStream(istr, new Rect(0, 0, imageWidth, imageHeight), Options);
 
 				}
 
 			}
 
-			catch (IOException ex)
+			catch (Exception ex) when (ex is IOException || ex is Java.IO.IOException)
 
 			{
 
@@ -413,7 +417,7 @@ namespace Examen_C_Free
 
 		public override void OnStop()
         {
-			base.OnPause();
+			base.OnStop();
             CleareView();
 
         }
@@ -494,15 +498,11 @@ namespace Examen_C_Free
 		}
 
 		/// <summary>
-		/// Reloads the data, then binds the buttons again, because OnStop cleared them.
+		/// Binds the buttons again, because OnStop cleared them, then reloads the data.
 		/// </summary>
 		public override void OnResume()
         {
 			base.OnResume();
-
-			ДернутьАктивитиОбновитьФормуФрагмента();
-
-			ОбновитьЦветаКнопок();
 
 			if (_View != null)
 			{
@@ -541,11 +541,23 @@ namespace Examen_C_Free
 					btnOtvet5.Click += BtnOtvet_Click;
 
 				}
+				// OnStop blanked the offline notice; it comes back while the phone is offline.
+				if (!AdReklama.CheckDataConnection())
+				{
+					TextView tv = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
+					tv.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+					tv.Click -= TextView_NoOnline_Click;
+					tv.Click += TextView_NoOnline_Click;
+				}
 			}
 		else
             {
 				Log.Error("ExamenC", "Почему-то _View = null (OnResume)");
 			}
+
+			ДернутьАктивитиОбновитьФормуФрагмента();
+
+			ОбновитьЦветаКнопок();
 		}
 
 		private void ОбновитьДанныеФормы(Bundle args)

@@ -73,6 +73,8 @@ namespace Examen_C_Free
         {
 
             Log.Debug(TAG, "Для: " + message.From);
+            // A message with a data payload only has no notification to show.
+            if (message.GetNotification() == null) { return; }
 
             Log.Debug(TAG, "Уведомление. Тело сообщения: " + message.GetNotification().Body);
 

@@ -26,11 +26,10 @@ namespace Examen_C_Free
             //Указываем файл для сериализации
             try
             {
-                // OpenOrCreate does not truncate, so a shorter payload than the file already on
-                // disk leaves old bytes at the end. The stream is closed only on success; if
-                // Serialize throws it is left open.
+                // Create truncates the file, so no old bytes stay at the end. The finally closes
+                // the stream also when Serialize throws.
                 stream = new System.IO.FileStream(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/"
-                    + FileName, System.IO.FileMode.OpenOrCreate
+                    + FileName, System.IO.FileMode.Create
                     , System.IO.FileAccess.Write, System.IO.FileShare.None);
 
                 //Сериализуем дерево бинарно в созданный файл
@@ -48,6 +47,10 @@ namespace Examen_C_Free
             catch (System.IO.IOException ex)
             {
                 Log.Debug("ExamenC", ex.ToString());
+            }
+            finally
+            {
+                stream?.Close();
             }
         }
 
@@ -69,10 +72,8 @@ namespace Examen_C_Free
                 if (System.IO.File.Exists(newFilePathToWrite))
                 {
                     //Создаем поток для десериализации
-                    System.IO.Stream stream2 = null;
-
                     //Указываем файл для десериализации
-                    stream2 = new System.IO.FileStream(newFilePathToWrite, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                    using System.IO.Stream stream2 = new System.IO.FileStream(newFilePathToWrite, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
 
                     //Десериализуем дерево из файла
                     MassivBilet objgraph = (MassivBilet)bFormatter.Deserialize(stream2);

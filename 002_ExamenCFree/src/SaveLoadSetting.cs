@@ -26,10 +26,9 @@ namespace Examen_C_Free
             //Указываем файл для сериализации
             try
             {
-                // OpenOrCreate without truncation: a smaller new payload leaves trailing bytes
-                // from the old file.
+                // Create truncates the file, so no trailing bytes of the old one stay.
                 stream = new System.IO.FileStream(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)
-                    + "/" + FileName, System.IO.FileMode.OpenOrCreate
+                    + "/" + FileName, System.IO.FileMode.Create
                     , System.IO.FileAccess.Write, System.IO.FileShare.None);
 
                 //Сериализуем дерево бинарно в созданный файл
@@ -45,6 +44,10 @@ namespace Examen_C_Free
             catch (System.IO.IOException ex)
             {
                 Log.Debug("ExamenC", ex.ToString());
+            }
+            finally
+            {
+                stream?.Close();
             }
         }
 

@@ -70,7 +70,8 @@ namespace Examen_C_Free
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
             base.OnOptionsItemSelected(item);
-            // Every menu item, including home, is reported as handled.
+            // Every menu item is reported as handled; home/up leaves the screen, as Back does.
+            if (item.ItemId == Android.Resource.Id.Home) { OnBackPressed(); }
             return true;
         }
 
@@ -127,8 +128,8 @@ namespace Examen_C_Free
             {
                 Setting2 = new MassivSetting();
 
-                // First-run defaults are 0,1,0,1,0, so cbNo1 and cbNo3 start checked on the next
-                // resume. Writing index 4 needs MassSetting to hold at least five entries.
+                // First-run defaults are 0,1,0,1,0, so cbNo1 and cbNo3 start checked. Writing
+                // index 4 needs MassSetting to hold at least five entries.
                 Setting2.MassSetting[0] = 0;
                 Setting2.MassSetting[1] = 1;
                 Setting2.MassSetting[2] = 0;
@@ -138,7 +139,11 @@ namespace Examen_C_Free
                 Setting2.MassSetting[4] = 0;
                 SaveLoadSetting.SaveBinaryFormate(Setting2, "Setting.dat");
 
-                // On this pass the checkboxes are not set and keep their layout state.
+                // The defaults are shown at once, so OnPause saves them back unchanged.
+                FindViewById<CheckBox>(Resource.Id.cbNo0).Checked = false;
+                FindViewById<CheckBox>(Resource.Id.cbNo1).Checked = true;
+                FindViewById<CheckBox>(Resource.Id.cbNo2).Checked = false;
+                FindViewById<CheckBox>(Resource.Id.cbNo3).Checked = true;
                 Setting2 = null;
 
             }

@@ -113,6 +113,12 @@ namespace Examen_C_Free
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            // A load still running when the screen goes calls back into it no more; a recreated
+            // screen starts its own load in OnCreate.
+            if (ggg != null)
+            {
+                ggg.Cancel(true);
+            }
         }
 
         public void PerehodNaMain()

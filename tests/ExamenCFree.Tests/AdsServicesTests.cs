@@ -156,12 +156,12 @@ namespace ExamenCFree.Tests
         public void AdClickFlagResetOnAnotherDay(bool drugoiDen, bool ozhidaem)
         {
             var device = Telefon.Novyi();
-            int den = DateTime.Today.Day;
+            string den = DateTime.Today.ToString("d");
             if (drugoiDen)
             {
-                den = den % 28 + 1;
+                den = DateTime.Today.AddDays(-1).ToString("d");
             }
-            Nastroiki().Edit().PutBoolean("adClik", true).PutString("adDate", den.ToString()).Commit();
+            Nastroiki().Edit().PutBoolean("adClik", true).PutString("adDate", den).Commit();
 
             device = Telefon.Perezapusk(device);
             Assert.Equal(ozhidaem, AdReklama.isClik);
@@ -215,6 +215,9 @@ namespace ExamenCFree.Tests
             var uvedomlenie = device.Notifications.Last();
             Assert.Equal("FCM Message", uvedomlenie.Title);
             Assert.Equal("Новые билеты", uvedomlenie.Text);
+            // A message with a data payload only shows nothing and breaks nothing.
+            device.Push(null);
+            Assert.Same(uvedomlenie, device.Notifications.Last());
 
             string log = Telefon.Zhurnal(device.TapNotification);
             // The start screen opened a second main menu, which sends the token as the user id.

@@ -158,6 +158,8 @@ namespace ExamenCFree.Tests
 
             device.Click("textView_NoOnline");
             Assert.Contains("Settings: wireless", device.Screen());
+            device.Back();
+            Assert.Contains("Отсутствует связь с интернетом", device.Screen());
         }
 
         [Theory]

@@ -236,6 +236,7 @@ namespace ExamenCFree.Tests
             device.Click("textView_NoOnline");
             Assert.Equal("android.settings.WIRELESS_SETTINGS", device.TopActivity.Intent.Action);
             device.Back();
+            Assert.Contains("Отсутствует связь с интернетом", Stroka(device, "textView_NoOnline"));
             var ekzamen = Assert.IsType<Main_Ekzamen>(device.TopActivity);
             device.Click("toggleButton2");
             Assert.EndsWith("\"" + ekzamen.CurrentBilet.СписокВопросов[1].ВариантОтвета1 + "\"", Stroka(device, "btnOtvet1"));
@@ -255,6 +256,18 @@ namespace ExamenCFree.Tests
             device.Events.Clear();
             device.Click("ButtonEkzanen");
             Assert.Contains("toast: Нет соединения с интернетом!", device.Events);
+        }
+
+        [Fact]
+        public void AQuestionWhosePictureIsMissingShowsNoPicture()
+        {
+            var device = Glavnoe();
+            var vopros = StaticKat.CurrentKategory.СписокБилетов[1].СписокВопросов[0];
+            typeof(DLLSerealiz.Вопросы).GetField("ИмяКартинкиv", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(vopros, "99");
+            OtkrytBilet(device, 1);
+            Assert.Equal("imageView_Picture ImageView", Stroka(device, "imageView_Picture"));
+            Assert.Equal(5, Otvetit(device, 1, true));
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace Phone
             Act(() => MessagingService().OnNewToken(token));
         }
 
+        // A null text sends a message with a data payload only.
         public void Push(string text)
         {
             Act(() => MessagingService().OnMessageReceived(new RemoteMessage(SenderId(), text)));

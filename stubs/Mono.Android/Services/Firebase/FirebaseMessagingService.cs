@@ -25,10 +25,11 @@ namespace Firebase.Messaging
     {
         private readonly Notification notification;
 
+        // No body: a message with a data payload only, which carries no notification.
         internal RemoteMessage(string from, string body)
         {
             From = from;
-            notification = new Notification(body);
+            notification = body == null ? null : new Notification(body);
         }
 
         public string From { get; private set; }
