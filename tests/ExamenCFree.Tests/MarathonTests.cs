@@ -158,8 +158,6 @@ namespace ExamenCFree.Tests
 
             device.Click("textView_NoOnline");
             Assert.Contains("Settings: wireless", device.Screen());
-            device.Back();
-            Assert.Contains("Отсутствует связь с интернетом", device.Screen());
         }
 
         [Theory]

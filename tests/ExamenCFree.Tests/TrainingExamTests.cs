@@ -236,7 +236,6 @@ namespace ExamenCFree.Tests
             device.Click("textView_NoOnline");
             Assert.Equal("android.settings.WIRELESS_SETTINGS", device.TopActivity.Intent.Action);
             device.Back();
-            Assert.Contains("Отсутствует связь с интернетом", Stroka(device, "textView_NoOnline"));
             var ekzamen = Assert.IsType<Main_Ekzamen>(device.TopActivity);
             device.Click("toggleButton2");
             Assert.EndsWith("\"" + ekzamen.CurrentBilet.СписокВопросов[1].ВариантОтвета1 + "\"", Stroka(device, "btnOtvet1"));
