@@ -261,6 +261,7 @@ namespace ExamenCFree.Tests
         public void AQuestionWhosePictureIsMissingShowsNoPicture()
         {
             var device = Glavnoe();
+            // Ticket 2's first question names a picture that the assets lack (CC/99.png).
             var vopros = StaticKat.CurrentKategory.СписокБилетов[1].СписокВопросов[0];
             typeof(DLLSerealiz.Вопросы).GetField("ИмяКартинкиv", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .SetValue(vopros, "99");
