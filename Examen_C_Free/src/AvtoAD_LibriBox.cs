@@ -471,7 +471,7 @@ namespace Examen_C_Free
         public void InitLocationManager(Android.Content.Intent thiss)
         {
             Android.Locations.LocationManager lm;
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 Android.Content.PM.Permission permissionLocation = AndroidX.Core.Content.ContextCompat.CheckSelfPermission(Android.App.Application.Context,
                    Android.Manifest.Permission.AccessFineLocation);

@@ -20,17 +20,17 @@ namespace Examen_C_Free
 	{
 		private const string LogTag = "ExamenC";
 
-		private const int LayoutFragment = 2131492914;
-		private const int IdBtnOtvet1 = 2131296351;
-		private const int IdBtnOtvet2 = 2131296352;
-		private const int IdBtnOtvet3 = 2131296353;
-		private const int IdBtnOtvet4 = 2131296354;
-		private const int IdBtnOtvet5 = 2131296355;
-		private const int IdImagePicture = 2131296488;
-		private const int IdLayoutButtons = 2131296502;
-		private const int IdViewPager = 2131296557;
-		private const int IdTextVopros = 2131296647;
-		private const int IdTextNoOnline = 2131296649;
+		private const int LayoutFragment = Resource.Layout.Marafon_Voprosi_Fragment;
+		private const int IdBtnOtvet1 = Resource.Id.btnOtvet1;
+		private const int IdBtnOtvet2 = Resource.Id.btnOtvet2;
+		private const int IdBtnOtvet3 = Resource.Id.btnOtvet3;
+		private const int IdBtnOtvet4 = Resource.Id.btnOtvet4;
+		private const int IdBtnOtvet5 = Resource.Id.btnOtvet5;
+		private const int IdImagePicture = Resource.Id.imageView_Picture;
+		private const int IdLayoutButtons = Resource.Id.linearLayout1;
+		private const int IdViewPager = Resource.Id.viewPager;
+		private const int IdTextVopros = Resource.Id.textView_Vopros;
+		private const int IdTextNoOnline = Resource.Id.textView_NoOnline;
 
 		private View _View;
 		public int gNumberFrag;

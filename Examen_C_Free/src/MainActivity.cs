@@ -309,7 +309,7 @@ namespace Examen_C_Free
         {
             // Runtime permissions exist only from API 23 (Android 6.0). Older devices grant them
             // at install time.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 Android.Content.PM.Permission permissionWL = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WakeLock);
                 Android.Content.PM.Permission permissionGPS = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.AccessFineLocation);

@@ -722,7 +722,7 @@ namespace Examen_C_Free
                 if (SetColor != 0)
                 {
 #pragma warning disable CS0618 // Тип или член устарел
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                         selecteNumberButton.Background = this.Resources.GetDrawable(SetColor, null);
                     else
                         selecteNumberButton.Background = (this.Resources.GetDrawable(SetColor));

@@ -163,11 +163,11 @@ namespace Examen_C_Free
             BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
             // The weight is the count plus one, so a zero count still gets a visible share. With 3
             // right and 0 wrong the bar splits 4 to 1.
-            BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
+            BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
             Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
             StrB1.Append(КоличествоНеВерныхОтветов.ToString());
             BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-            BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
+            BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
         }
 
         protected override void OnDestroy()
@@ -219,11 +219,11 @@ namespace Examen_C_Free
                 Java.Lang.StringBuilder StrB = new Java.Lang.StringBuilder();
                 StrB.Append(КоличествоВерныхОтветов.ToString());
                 BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
-                BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
+                BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
                 Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
                 StrB1.Append(КоличествоНеВерныхОтветов.ToString());
                 BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-                BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
+                BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
             }
         }
 
@@ -587,11 +587,11 @@ namespace Examen_C_Free
                     BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
                     // The weight is the count plus one, as in OnCreate, so a zero count keeps its
                     // share.
-                    BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
+                    BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
                     Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
                     StrB1.Append(КоличествоНеВерныхОтветов.ToString());
                     BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-                    BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(-2, -2, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
+                    BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
 
                     // Reload-modify-save: the whole answers file is read, one cell set and all of
                     // it written back. A missing or unreadable file starts from an empty array.

@@ -3,6 +3,8 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        Lollipop = 21,
+        M = 23,
         N = 24,
         Q = 29
     }
