@@ -110,8 +110,7 @@ namespace Examen_C_Free
             // Загрузка сохранений с файла - применить 
             ISharedPreferences sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
 
-            bool valueDefault = false;
-            isClik = sharedPreferences.GetBoolean("adClik", valueDefault);
+            isClik = sharedPreferences.GetBoolean("adClik", false);
 
             iNumberKillAd = sharedPreferences.GetInt("iNumberKillAd", 0);
 
@@ -326,8 +325,8 @@ namespace Examen_C_Free
             {
                 // A view may have only one parent, so the banner is detached from its old
                 // container before it can be added to the new one.
-                if (((Android.Views.View)_bannerad).Parent != null)
-                    ((Android.Widget.LinearLayout)((Android.Views.View)_bannerad).Parent).RemoveView(_bannerad);
+                if (_bannerad.Parent != null)
+                    ((Android.Widget.LinearLayout)_bannerad.Parent).RemoveView(_bannerad);
 
                 linearLayout = null;
             }
@@ -350,8 +349,8 @@ namespace Examen_C_Free
                 // если прибавить то передавать только его
                 if (linearLayout != null && _bannerad != null)
                 {
-                    if (((Android.Views.View)_bannerad).Parent != null)
-                        ((Android.Widget.LinearLayout)((Android.Views.View)_bannerad).Parent).RemoveView(_bannerad);
+                    if (_bannerad.Parent != null)
+                        ((Android.Widget.LinearLayout)_bannerad.Parent).RemoveView(_bannerad);
 
                     // Такой же
                     if (linearLayout.Equals(mlinearLayout)) return;
@@ -375,9 +374,8 @@ namespace Examen_C_Free
                 if (_bannerad.IsLoading == false)
                 {
                     // Проверяем есть ли у рекламы контейнер - заменяем на нужный
-                    int izz0 = linearLayout.IndexOfChild(_bannerad);
-                    if (((Android.Views.View)_bannerad).Parent != null)
-                        ((Android.Widget.LinearLayout)((Android.Views.View)_bannerad).Parent).RemoveView(_bannerad);
+                    if (_bannerad.Parent != null)
+                        ((Android.Widget.LinearLayout)_bannerad.Parent).RemoveView(_bannerad);
 
                     // After the detach above the index is always -1, so the banner is added back
                     // each time.

@@ -101,9 +101,6 @@ namespace Examen_C_Free
             };
 
 
-            // This value is not read anywhere in the shown code; changing its range has no visible
-            // effect here.
-            int iPloha = new System.Random().Next(20, 45);
             // Works on a copy of the shared category so this screen cannot change the shared one.
             // A null result means the tickets could not be loaded, and the branch below handles
             // that.
@@ -496,7 +493,6 @@ namespace Examen_C_Free
         {
             if (keyCode == Keycode.Menu)
             {
-                var bar = SupportActionBar;
                 if (mDrawerLayout.IsDrawerOpen((int)GravityFlags.Left))
                 {
                     mDrawerLayout.CloseDrawer(mLeftDrawer);
@@ -799,8 +795,7 @@ namespace Examen_C_Free
                 // Next(0, 14) gives a ticket index from 0 to 13 inclusive. It is passed to the
                 // exam screen as a string.
                 Random rand = new Random();
-                int RandomBilet = 1;
-                RandomBilet = (rand.Next(0, 14) + 0);
+                int RandomBilet = rand.Next(0, 14);
 
 
                 Intent intentdiags = new Intent(this, typeof(Main_Ekzamen));
@@ -842,10 +837,6 @@ namespace Examen_C_Free
             // resume must stay paired in that way.
             base.OnPause();            //любая активность может быть перекрыта другой
 
-            if (playerAudio != null)
-            {
-                _ = playerAudio.IsPlaying;
-            }
             MyTextView.Dispose();
 
 

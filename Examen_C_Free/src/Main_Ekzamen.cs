@@ -81,8 +81,6 @@ namespace Examen_C_Free
                 {
                     try
                     {
-                        Intent intent2 = new Intent(this, typeof(StartScreenActivity));
-                        intent2.PutExtra("ВторойЗаход", 1);
                         string sCategory = "Ошибка загрузки белетов";
                         string sAction = "Повторный запуск программы";
                         string sLabel = "Ошибка загрузки белетов (повторный запуск)";
@@ -442,8 +440,7 @@ namespace Examen_C_Free
 
         public void ОбновитьВсеФрагменты()
         {
-            int IdView = Resource.Id.viewPager;
-            ViewPager2 viewPager = FindViewById<ViewPager2>(IdView);
+            ViewPager2 viewPager = FindViewById<ViewPager2>(Resource.Id.viewPager);
             MyFragmentPagerAdapterX Adapter = (MyFragmentPagerAdapterX)viewPager.Adapter;
             Adapter.NotifyDataSetChanged();
 
@@ -534,7 +531,7 @@ namespace Examen_C_Free
                 {                  
                     AdlistenerRewardedAd adlistenerRewardedAd = new AdlistenerRewardedAd();
 
-                    AdReklama._rewardedAd.Show((Activity)this, adlistenerRewardedAd);
+                    AdReklama._rewardedAd.Show(this, adlistenerRewardedAd);
                     AppodealView = false;
 
                     if (CountShowAppodeal > 18)
@@ -888,16 +885,8 @@ namespace Examen_C_Free
                 {
                     Ekzamen_Voprosi_FragmentX ekzamen_Voprosi_FragmentX;
 
-                    int IdView = Resource.Id.viewPager;
-                    ViewPager2 viewPager2 = FindViewById<ViewPager2>(IdView);
                     for (int count = 8, NoPage = 0; NoPage < count; NoPage++)
                     {
-                        StringBuilder TagForm = new StringBuilder();
-                        TagForm.Append("android:switcher:");
-                        TagForm.Append(viewPager2.Id.ToString());
-                        TagForm.Append(":");
-                        TagForm.Append(NoPage);
-
                         ekzamen_Voprosi_FragmentX = (Ekzamen_Voprosi_FragmentX)SupportFragmentManager.Fragments[NoPage];
                         if (ekzamen_Voprosi_FragmentX != null)
                             ekzamen_Voprosi_FragmentX.SetDateState(1);

@@ -163,11 +163,11 @@ namespace Examen_C_Free
             BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
             // The weight is the count plus one, so a zero count still gets a visible share. With 3
             // right and 0 wrong the bar splits 4 to 1.
-            BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
+            BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоВерныхОтветов + 1);
             Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
             StrB1.Append(КоличествоНеВерныхОтветов.ToString());
             BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-            BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
+            BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоНеВерныхОтветов + 1);
         }
 
         protected override void OnDestroy()
@@ -219,11 +219,11 @@ namespace Examen_C_Free
                 Java.Lang.StringBuilder StrB = new Java.Lang.StringBuilder();
                 StrB.Append(КоличествоВерныхОтветов.ToString());
                 BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
-                BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
+                BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоВерныхОтветов + 1);
                 Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
                 StrB1.Append(КоличествоНеВерныхОтветов.ToString());
                 BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-                BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
+                BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоНеВерныхОтветов + 1);
             }
         }
 
@@ -452,12 +452,9 @@ namespace Examen_C_Free
             String[] mass = new string[16];
             if (CurrentKategory != null)
             {
-                int iNumberBileta = NumberBileta;                
-                int iNumberVopros = NumberVopros; 
+                CurrentVopros = CurrentKategory.СписокБилетов[NumberBileta - 1].СписокВопросов[NumberVopros - 1];
 
-                CurrentVopros = CurrentKategory.СписокБилетов[iNumberBileta - 1].СписокВопросов[iNumberVopros - 1];
-
-                mass[0] = iNumberVopros.ToString();
+                mass[0] = NumberVopros.ToString();
                 mass[1] = CurrentVopros.ПравильныйОтвет.ToString();
                 if (!String.IsNullOrEmpty(CurrentVopros.ИмяКартинки))
                 {
@@ -542,12 +539,9 @@ namespace Examen_C_Free
         {
             try
             {
-                int iNumberBileta = NumberBileta;
-                int iNumberVopros = NumberVopros;
-                int iUserOtvet = NumberUserOtvet;
-                if (CurrentKategory.СписокБилетов[iNumberBileta - 1].СписокВопросов[iNumberVopros - 1].ОтвеченныйОтвет == 0)
+                if (CurrentKategory.СписокБилетов[NumberBileta - 1].СписокВопросов[NumberVopros - 1].ОтвеченныйОтвет == 0)
                 {
-                    CurrentKategory.СписокБилетов[iNumberBileta - 1].СписокВопросов[iNumberVopros - 1].ОтвеченныйОтвет = iUserOtvet;
+                    CurrentKategory.СписокБилетов[NumberBileta - 1].СписокВопросов[NumberVopros - 1].ОтвеченныйОтвет = NumberUserOtvet;
                 }
             }
             catch
@@ -564,14 +558,11 @@ namespace Examen_C_Free
         {
             try
             {
-                int iNumberBileta = NumberBileta;
-                int iNumberVopros = NumberVopros;
-                int iUserOtvet = NumberUserOtvet;
-                if (CurrentKategory.СписокБилетов[iNumberBileta - 1].СписокВопросов[iNumberVopros - 1].ОтвеченныйОтвет == 0)
+                if (CurrentKategory.СписокБилетов[NumberBileta - 1].СписокВопросов[NumberVopros - 1].ОтвеченныйОтвет == 0)
                 {
-                    CurrentKategory.СписокБилетов[iNumberBileta - 1].СписокВопросов[iNumberVopros - 1].ОтвеченныйОтвет = iUserOtvet;
+                    CurrentKategory.СписокБилетов[NumberBileta - 1].СписокВопросов[NumberVopros - 1].ОтвеченныйОтвет = NumberUserOtvet;
                     КоличествоВсегоОтветов++;
-                    if (CurrentKategory.СписокБилетов[iNumberBileta - 1].СписокВопросов[iNumberVopros - 1].ПравильныйОтвет == iUserOtvet)
+                    if (CurrentKategory.СписокБилетов[NumberBileta - 1].СписокВопросов[NumberVopros - 1].ПравильныйОтвет == NumberUserOtvet)
                     {
                         КоличествоВерныхОтветов++;
                     }
@@ -587,11 +578,11 @@ namespace Examen_C_Free
                     BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
                     // The weight is the count plus one, as in OnCreate, so a zero count keeps its
                     // share.
-                    BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоВерныхОтветов + 1).ToString()));
+                    BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоВерныхОтветов + 1);
                     Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
                     StrB1.Append(КоличествоНеВерныхОтветов.ToString());
                     BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
-                    BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, float.Parse((КоличествоНеВерныхОтветов + 1).ToString()));
+                    BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоНеВерныхОтветов + 1);
 
                     // Reload-modify-save: the whole answers file is read, one cell set and all of
                     // it written back. A missing or unreadable file starts from an empty array.
@@ -603,7 +594,7 @@ namespace Examen_C_Free
                     // Layer 1 of the three-dimensional array holds the marathon answers, indexed
                     // by [layer, ticket-1, question-1].
                     int LN = 1;
-                    massivBilet.MassBiletMarafon[LN, iNumberBileta - 1, iNumberVopros - 1] = iUserOtvet;
+                    massivBilet.MassBiletMarafon[LN, NumberBileta - 1, NumberVopros - 1] = NumberUserOtvet;
                     SaveLoadOtvet.SaveBinaryFormate(massivBilet, "OtvetMarafon.dat");
                 }
             }

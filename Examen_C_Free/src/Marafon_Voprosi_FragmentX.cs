@@ -239,7 +239,7 @@ namespace Examen_C_Free
 
 					DisplayMetrics displayMetrics = new DisplayMetrics();
 
-					((Activity)this.Activity).WindowManager.DefaultDisplay.GetMetrics(displayMetrics);
+					this.Activity.WindowManager.DefaultDisplay.GetMetrics(displayMetrics);
 
 					int windowWidth = displayMetrics.WidthPixels;
 
@@ -663,7 +663,7 @@ namespace Examen_C_Free
 				AndroidX.ViewPager2.Widget.ViewPager2 viewPager2 = null;
 				try
 				{
-					viewPager2 = ((Activity)this.Activity).FindViewById<AndroidX.ViewPager2.Widget.ViewPager2>(Resource.Id.viewPagerVopros);
+					viewPager2 = this.Activity.FindViewById<AndroidX.ViewPager2.Widget.ViewPager2>(Resource.Id.viewPagerVopros);
 
 				}
 				catch { }

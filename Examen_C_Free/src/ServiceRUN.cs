@@ -53,7 +53,7 @@ namespace Examen_C_Free
         {
             // Clients bound in the same process reach this service instance through
             // TimestampBinder.Service.
-            return (IBinder)new TimestampBinder(this);
+            return new TimestampBinder(this);
         }
 
         public override bool OnUnbind(Intent intent)

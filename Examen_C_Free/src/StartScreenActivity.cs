@@ -183,12 +183,11 @@ namespace Examen_C_Free
 
             Android.Util.Log.Info("ExamenC", "Запускаем асинхронную загрузке билетов");
 
-            Android.Content.Res.AssetManager asset = Assets;
             // The task holds a reference to this activity so it can call CallBackProcLoadKat when
             // loading is finished.
             ggg = new AsyncLoadKat();
             ggg.myStartScreenActivity = this;
-            ggg.Execute(asset);
+            ggg.Execute(Assets);
         }
 
         /// <summary>

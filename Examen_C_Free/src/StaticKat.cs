@@ -40,11 +40,10 @@ namespace Examen_C_Free
                 return null;
             }
 
-            object objectBackup = CurrentKategory;
             using (var stream = new MemoryStream())
             {
                 var formatter = new BinaryFormatter();
-                formatter.Serialize(stream, objectBackup);
+                formatter.Serialize(stream, CurrentKategory);
                 // Rewinds the stream; without it Deserialize would start reading at the end.
                 stream.Position = 0;
                 return formatter.Deserialize(stream);
