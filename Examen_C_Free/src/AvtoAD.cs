@@ -192,26 +192,26 @@ namespace Examen_C_Free
         /// retries the same RewardedAd object with a new request (mode 4); an invalid request is
         /// not retried, so a bad ad unit id cannot loop.
         /// </summary>
-        public override void OnRewardedAdFailedToLoad(int p0)
+        public override void OnRewardedAdFailedToLoad(int errorCode)
         {
-            base.OnRewardedAdFailedToLoad(p0);
-            if (p0 == Android.Gms.Ads.AdRequest.ErrorCodeInternalError)
+            base.OnRewardedAdFailedToLoad(errorCode);
+            if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeInternalError)
             {
-                Log.Info("ExamenC", " Ошибка Что-то произошло внутри; например, с рекламного сервера получен неверный ответ. по коду: " + p0.ToString());
+                Log.Info("ExamenC", " Ошибка Что-то произошло внутри; например, с рекламного сервера получен неверный ответ. по коду: " + errorCode.ToString());
                 AdReklama.LoadAd(3);
             }
-            else if (p0 == Android.Gms.Ads.AdRequest.ErrorCodeInvalidRequest)
+            else if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeInvalidRequest)
             {
-                Log.Info("ExamenC", "  Ошибка Запрос объявления был недействительным; например, идентификатор рекламного блока был неверным. код: " + p0.ToString());
+                Log.Info("ExamenC", "  Ошибка Запрос объявления был недействительным; например, идентификатор рекламного блока был неверным. код: " + errorCode.ToString());
             }
-            else if (p0 == Android.Gms.Ads.AdRequest.ErrorCodeNetworkError)
+            else if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeNetworkError)
             {
-                Log.Info("ExamenC", "  Ошибка Запрос объявления не был выполнен из-за подключения к сети. код: " + p0.ToString());
+                Log.Info("ExamenC", "  Ошибка Запрос объявления не был выполнен из-за подключения к сети. код: " + errorCode.ToString());
                 AdReklama.LoadAd(3);
             }
-            else if (p0 == Android.Gms.Ads.AdRequest.ErrorCodeNoFill)
+            else if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeNoFill)
             {
-                Log.Info("ExamenC", "  Ошибка Запрос объявления был успешным, но объявление не было возвращено из - за отсутствия рекламных ресурсов. код: " + p0.ToString());
+                Log.Info("ExamenC", "  Ошибка Запрос объявления был успешным, но объявление не было возвращено из - за отсутствия рекламных ресурсов. код: " + errorCode.ToString());
                 AdReklama.LoadAd(4);
             }
         }
@@ -230,22 +230,22 @@ namespace Examen_C_Free
             Log.Info("ExamenC", "Видео закрылось. Грузим новое");
         }
 
-        public override void OnRewardedAdFailedToShow(int p0)
+        public override void OnRewardedAdFailedToShow(int errorCode)
         {
-            base.OnRewardedAdFailedToShow(p0);
-            Log.Info("ExamenC", "Новая ошибка в видео. Код: " + p0.ToString());
+            base.OnRewardedAdFailedToShow(errorCode);
+            Log.Info("ExamenC", "Новая ошибка в видео. Код: " + errorCode.ToString());
         }
         public override void OnRewardedAdOpened()
         {
             base.OnRewardedAdOpened();
         }
 
-        public override void OnUserEarnedReward(IRewardItem p0)
+        public override void OnUserEarnedReward(IRewardItem rewardItem)
         {
-            base.OnUserEarnedReward(p0);
+            base.OnUserEarnedReward(rewardItem);
             // The reward amount is added to the counter that an interstitial click sets to 5; the
             // sum is saved at once so it survives a restart.
-            AdReklama.iNumberKillAd = AdReklama.iNumberKillAd + p0.Amount;
+            AdReklama.iNumberKillAd = AdReklama.iNumberKillAd + rewardItem.Amount;
             AdReklama.SavePreferences();
         }
 

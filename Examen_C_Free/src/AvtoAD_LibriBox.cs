@@ -146,10 +146,10 @@ namespace Examen_C_Free
             Log.Info("ExamenC", "Новый запрос BildInterstitialAd");
             _InterstitialAd = new InterstitialAd(Android.App.Application.Context);
             _InterstitialAd.AdUnitId = Android.App.Application.Context.Resources.GetString(Resource.String.banner_ad_unit_idInterstitial);
-            Adlistener adlisten1 = new Adlistener();
-            adlisten1.mContext = Android.App.Application.Context;
-            adlisten1.TextKto = "InterstitialAd";
-            _InterstitialAd.AdListener = adlisten1;
+            Adlistener adlisten = new Adlistener();
+            adlisten.mContext = Android.App.Application.Context;
+            adlisten.TextKto = "InterstitialAd";
+            _InterstitialAd.AdListener = adlisten;
         }
 
         public static void BildReklama()
@@ -159,13 +159,13 @@ namespace Examen_C_Free
             // NewRequest must be called again after this.
             ClearAd();  // Очищение  и выгрузка всего что можно очистить в рекламе
 
-            Adlistener adlisten2 = new Adlistener();
-            adlisten2.mContext = Android.App.Application.Context;
-            adlisten2.TextKto = "BannerAd";
+            Adlistener adlisten = new Adlistener();
+            adlisten.mContext = Android.App.Application.Context;
+            adlisten.TextKto = "BannerAd";
             _bannerad = new AdView(Android.App.Application.Context);
             _bannerad.AdSize = AdSize.SmartBanner;
             _bannerad.AdUnitId = Android.App.Application.Context.Resources.GetString(Resource.String.banner_ad_unit_id1);
-            _bannerad.AdListener = adlisten2; 
+            _bannerad.AdListener = adlisten; 
         }
 
         public static void BildRewarded()
@@ -179,8 +179,8 @@ namespace Examen_C_Free
             }
             _rewardedAd = null;
 
-            string novideo = Android.App.Application.Context.Resources.GetString(Resource.String.banner_ad_unit_id_video);
-            _rewardedAd = new RewardedAd(Android.App.Application.Context, novideo);
+            string adUnitIdVideo = Android.App.Application.Context.Resources.GetString(Resource.String.banner_ad_unit_id_video);
+            _rewardedAd = new RewardedAd(Android.App.Application.Context, adUnitIdVideo);
         }
 
 
@@ -379,11 +379,11 @@ namespace Examen_C_Free
 
                     // After the detach above the index is always -1, so the banner is added back
                     // each time.
-                    int izz = linearLayout.IndexOfChild(_bannerad);
+                    int indexBanner = linearLayout.IndexOfChild(_bannerad);
                     // Reserves 50 pixels of height in the container.
                     linearLayout.SetMinimumHeight(50);
 
-                    if (izz == -1)
+                    if (indexBanner == -1)
                         linearLayout.AddView(_bannerad);
                 }
             }
@@ -399,9 +399,9 @@ namespace Examen_C_Free
             {
                 // The cast fails for a banner whose listener is not an Adlistener, and a null
                 // listener fails at the next line.
-                Adlistener Alis = (Adlistener)_bannerad.AdListener;
-                Alis.mContext = null;
-                Alis.Dispose();
+                Adlistener adlisten = (Adlistener)_bannerad.AdListener;
+                adlisten.mContext = null;
+                adlisten.Dispose();
                 _bannerad.AdListener = null;
                 _bannerad.Destroy();
             }
@@ -466,7 +466,7 @@ namespace Examen_C_Free
             mLoc = null;
         }
 
-        public void InitLocationManager(Android.Content.Intent thiss)
+        public void InitLocationManager(Android.Content.Intent intent)
         {
             Android.Locations.LocationManager lm;
             if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)

@@ -38,17 +38,17 @@ namespace Examen_C_Free
             list.Add(new ItemListBonus(Resource.Drawable.Bonus_E, "Попробуйте категорию E для подготовки к экзамену на пользование бульдойзером (К ней относятся гусеничные самоходные машины, бульдозеры и экскаваторы с двигателем мощностью свыше 25,7 кВт.)"));
             list.Add(new ItemListBonus(Resource.Drawable.Exam_All, "Попробуйте экзаменатор для подготовке к экзаменам сразу четерех категорий B C D E"));
 
-            ListView cityView = FindViewById<ListView>(Resource.Id.lvlistBonus);
+            ListView listBonus = FindViewById<ListView>(Resource.Id.lvlistBonus);
             // Removing the handler before adding it keeps a second OnCreate on the same view from
             // attaching it twice.
-            cityView.ItemClick -= OnListItemClick;
-            cityView.ItemClick += OnListItemClick;
-            if (cityView.Adapter != null)
+            listBonus.ItemClick -= OnListItemClick;
+            listBonus.ItemClick += OnListItemClick;
+            if (listBonus.Adapter != null)
             {
                 // Disposes the managed wrapper of any earlier adapter before it is replaced.
-                cityView.Adapter.Dispose();
+                listBonus.Adapter.Dispose();
             }
-            cityView.Adapter = new ListBonusAdapter(this, list);
+            listBonus.Adapter = new ListBonusAdapter(this, list);
 
         }
         /// <summary>

@@ -30,17 +30,17 @@ namespace Examen_C_Free
             base.OnCreate(savedInstanceState);
             View view = inflater.Inflate(Resource.Layout.dialog_marafon, container, false);
 
-            Button buttonPerehodPoBileta = view.FindViewById<Button>(Resource.Id.btn_dial_marafon_Start);
+            Button buttonStart = view.FindViewById<Button>(Resource.Id.btn_dial_marafon_Start);
             // Both buttons dismiss the dialog right after launching Marafon, so the activity
             // result is not handled here.
-            buttonPerehodPoBileta.Click += delegate
+            buttonStart.Click += delegate
             {
                 PereitiNaNewMarafon();
                 Dismiss();
             };
 
-            Button buttonShowAllTicket = view.FindViewById<Button>(Resource.Id.btn_dial_marafon_Prodolzit);
-            buttonShowAllTicket.Click += delegate
+            Button buttonProdolzit = view.FindViewById<Button>(Resource.Id.btn_dial_marafon_Prodolzit);
+            buttonProdolzit.Click += delegate
             {
                 PereitiNaNewMarafonProdolzit();
                 Dismiss();

@@ -248,22 +248,22 @@ namespace Examen_C_Free
             btnOtvet5.Click -= BtnOtvet_Click;
             btnOtvet5.Click += BtnOtvet_Click;
 
-            // Despite its name, b_no_connection is true when a data connection exists; the warning
+            // bIsOnline is true when a data connection exists; the warning
             // is shown only when it is false.
-            bool b_no_connection = AdReklama.CheckDataConnection();
-            if (!b_no_connection)
+            bool bIsOnline = AdReklama.CheckDataConnection();
+            if (!bIsOnline)
             {
-                TextView mTextViewDobav = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
-                mTextViewDobav.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
-                mTextViewDobav.Click -= TextView_NoOnline_Click;
+                TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
+                textNoOnline.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+                textNoOnline.Click -= TextView_NoOnline_Click;
                 // Tapping the warning opens the system wireless settings.
-                mTextViewDobav.Click += TextView_NoOnline_Click;
+                textNoOnline.Click += TextView_NoOnline_Click;
             }
             else
             {
-                TextView mTextViewDobav = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
-                mTextViewDobav.Text = "";
-                mTextViewDobav.Click -= TextView_NoOnline_Click;
+                TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
+                textNoOnline.Text = "";
+                textNoOnline.Click -= TextView_NoOnline_Click;
             }
             return _View;
         }
@@ -296,10 +296,10 @@ namespace Examen_C_Free
             if (_View != null)
             {
                 //Проба очистить _View
-                TextView textView4;
-                textView4 = _View.FindViewById<TextView>(Resource.Id.idEkzamenVopros);
-                ImageView PitctureView;
-                PitctureView = _View.FindViewById<ImageView>(Resource.Id.idEkzamenPicture);
+                TextView textVopros;
+                textVopros = _View.FindViewById<TextView>(Resource.Id.idEkzamenVopros);
+                ImageView imageView;
+                imageView = _View.FindViewById<ImageView>(Resource.Id.idEkzamenPicture);
 
                 if (btnOtvet1 != null)
                 {
@@ -331,20 +331,20 @@ namespace Examen_C_Free
                     btnOtvet5.Dispose();
                     btnOtvet5 = null;
                 }
-                TextView mTextViewDobav;
-                mTextViewDobav = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
-                if (mTextViewDobav != null)
+                TextView textNoOnline;
+                textNoOnline = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
+                if (textNoOnline != null)
                 {
-                    mTextViewDobav.Text = "";
-                    mTextViewDobav.Click -= TextView_NoOnline_Click;
-                    mTextViewDobav = null;
+                    textNoOnline.Text = "";
+                    textNoOnline.Click -= TextView_NoOnline_Click;
+                    textNoOnline = null;
                 }
 
-                textView4.Dispose();
-                PitctureView.Dispose();
+                textVopros.Dispose();
+                imageView.Dispose();
                
 
-                textView4 = null;
+                textVopros = null;
             }
         }
         public override void OnResume()
@@ -389,10 +389,10 @@ namespace Examen_C_Free
                 // CleareView blanked the offline notice; it comes back while the phone is offline.
                 if (!AdReklama.CheckDataConnection())
                 {
-                    TextView mTextViewDobav = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
-                    mTextViewDobav.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
-                    mTextViewDobav.Click -= TextView_NoOnline_Click;
-                    mTextViewDobav.Click += TextView_NoOnline_Click;
+                    TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.idNotOnline);
+                    textNoOnline.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+                    textNoOnline.Click -= TextView_NoOnline_Click;
+                    textNoOnline.Click += TextView_NoOnline_Click;
                 }
             }
             else
@@ -411,15 +411,15 @@ namespace Examen_C_Free
             if (_View != null)
             {
 
-                TextView textView4;
-                textView4 = _View.FindViewById<TextView>(Resource.Id.idEkzamenVopros);
+                TextView textVopros;
+                textVopros = _View.FindViewById<TextView>(Resource.Id.idEkzamenVopros);
                 if (!string.IsNullOrEmpty(args.GetString("Vopros")))
                 {
-                    textView4.Text = args.GetString("Vopros");
+                    textVopros.Text = args.GetString("Vopros");
                 }
                 else
                 {
-                    textView4.Text = "Нет текста вопроса для данного вопроса!";
+                    textVopros.Text = "Нет текста вопроса для данного вопроса!";
                 }
 
                 Obnovit_Button(btnOtvet1, args, "Otvet1");
@@ -513,12 +513,12 @@ namespace Examen_C_Free
                     mViewPager = Activity.FindViewById<AndroidX.ViewPager.Widget.ViewPager>(Resource.Id.idviewpaggerEkzamen);
                 }
                 catch { }
-                int Number_Bottom = NumberVopros;
-                if (Number_Bottom > 8)
+                int nextItem = NumberVopros;
+                if (nextItem > 8)
                 {
-                    Number_Bottom = 8;
+                    nextItem = 8;
                 }
-                if (mViewPager != null) mViewPager.SetCurrentItem(Number_Bottom, true);
+                if (mViewPager != null) mViewPager.SetCurrentItem(nextItem, true);
                 mViewPager = null;
             }
 
@@ -545,8 +545,8 @@ namespace Examen_C_Free
         /// </summary>
         void ДернутьАктивити()
         {
-            var b_no_connection = AdReklama.CheckDataConnection();
-            if (b_no_connection)
+            var bIsOnline = AdReklama.CheckDataConnection();
+            if (bIsOnline)
             {
                 var MainWorkspace = (Main_Ekzamen)Activity;
                 MainWorkspace.Zapisati_User_Otvet(NumberVopros, NumberUserOtvet);
@@ -598,8 +598,8 @@ namespace Examen_C_Free
         void ОбновитьЦветаКнопок()
         {
 
-            bool b_no_connection = AdReklama.CheckDataConnection();
-            if (NumberUserOtvet != 0 && b_no_connection) 
+            bool bIsOnline = AdReklama.CheckDataConnection();
+            if (NumberUserOtvet != 0 && bIsOnline) 
             {
                 if (ТекущийРежимТестирования == 1) //Обычный режим
                 {

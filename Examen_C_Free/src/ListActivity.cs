@@ -79,11 +79,11 @@ namespace Examen_C_Free
             {
                 try
                 {
-                    var reitemID = view.FindViewById<TextView>(Resource.Id.listview_bonus_title);
-                    reitemID.Text = mItemListBonus.title;
-                    using (var reimageID = view.FindViewById<ImageView>(Resource.Id.listview_bonus_icon))
+                    var textTitle = view.FindViewById<TextView>(Resource.Id.listview_bonus_title);
+                    textTitle.Text = mItemListBonus.title;
+                    using (var imageIcon = view.FindViewById<ImageView>(Resource.Id.listview_bonus_icon))
                     {
-                        reimageID.SetImageResource(mItemListBonus.icon);
+                        imageIcon.SetImageResource(mItemListBonus.icon);
                     }
                 }
                 catch

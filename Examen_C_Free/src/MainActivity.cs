@@ -240,14 +240,14 @@ namespace Examen_C_Free
 
 
 
-            // The order of pochta_array must match the position checks in MLiftDrawer_ItemClick: 0
+            // The order of pochta_array must match the position checks in MLeftDrawer_ItemClick: 0
             // is settings, 1 is rewarded video, 2 is purchase and 3 is exit.
             mScreenTitles = Resources.GetStringArray(Resource.Array.pochta_array);
             mDrawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawerLayout);
             mLeftDrawer = FindViewById<ListView>(Resource.Id.mLeftDrawer);
             mLeftAdapter = new ArrayAdapter<String>(this, Resource.Layout.DrawerListItem, mScreenTitles);
             mLeftDrawer.Adapter = mLeftAdapter;
-            mLeftDrawer.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(MLiftDrawer_ItemClick);
+            mLeftDrawer.ItemClick += new EventHandler<AdapterView.ItemClickEventArgs>(MLeftDrawer_ItemClick);
 
             mDrawerToggle = new MyActionBarDrawerToggle(this, mDrawerLayout, Resource.String.OpenDrawer, Resource.String.CloseDrawer);
             mDrawerLayout.AddDrawerListener(mDrawerToggle);
@@ -346,9 +346,9 @@ namespace Examen_C_Free
 
                 //окончательная проверка для записи на диск 
                 //т.к. permissionR больше не требуется то проверка по разрешений идет по запись 
-                Android.Content.PM.Permission permissionWGG = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage);
-                Android.Content.PM.Permission permissionW2GG = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WakeLock);
-                if ((permissionWGG == Android.Content.PM.Permission.Granted) && (permissionW2GG == Android.Content.PM.Permission.Granted))
+                Android.Content.PM.Permission permissionWFinal = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage);
+                Android.Content.PM.Permission permissionWLFinal = ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WakeLock);
+                if ((permissionWFinal == Android.Content.PM.Permission.Granted) && (permissionWLFinal == Android.Content.PM.Permission.Granted))
                     return true;
 
 
@@ -509,7 +509,7 @@ namespace Examen_C_Free
             return base.OnKeyDown(keyCode, e);
         }
 
-        private void MLiftDrawer_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        private void MLeftDrawer_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
             // The tapped row fades out over 500 ms. The action runs only after the fade ends, and
             // the row's alpha is reset to 1 so it is visible again the next time the drawer opens.
@@ -798,19 +798,19 @@ namespace Examen_C_Free
                 int RandomBilet = rand.Next(0, 14);
 
 
-                Intent intentdiags = new Intent(this, typeof(Main_Ekzamen));
-                intentdiags.PutExtra("Kat_Bilet", CurrentKat);
-                intentdiags.PutExtra("Reshim", "Экзамен");
-                intentdiags.PutExtra("Nomer_Bileta", RandomBilet.ToString());
-                intentdiags.PutExtra("bSettingSound", bSettingSound);
-                intentdiags.PutExtra("bSettingAB", bSettingAB);
-                intentdiags.PutExtra("bSettingAV", bSettingAV);
-                intentdiags.PutExtra("bSettingSA", bSettingSA);
+                Intent intentEkzamen = new Intent(this, typeof(Main_Ekzamen));
+                intentEkzamen.PutExtra("Kat_Bilet", CurrentKat);
+                intentEkzamen.PutExtra("Reshim", "Экзамен");
+                intentEkzamen.PutExtra("Nomer_Bileta", RandomBilet.ToString());
+                intentEkzamen.PutExtra("bSettingSound", bSettingSound);
+                intentEkzamen.PutExtra("bSettingAB", bSettingAB);
+                intentEkzamen.PutExtra("bSettingAV", bSettingAV);
+                intentEkzamen.PutExtra("bSettingSA", bSettingSA);
 
                 // Request codes used: 0 for the ticket and bonus screens, 1 for the exam and
                 // mistakes screens, and 2 for settings. There is no OnActivityResult override
                 // here, so the codes only tell the launches apart.
-                StartActivityForResult(intentdiags, 1);
+                StartActivityForResult(intentEkzamen, 1);
 
                 OverridePendingTransition(Resource.Animation.abc_fade_in, Resource.Animation.abc_fade_out);
             }
@@ -945,10 +945,10 @@ namespace Examen_C_Free
             MyTextView = FindViewById<TextView>(Resource.Id.MyTextView);
             MyTextView.Click += MyTextView_Click;
 
-            Button BUttonObuchenie = FindViewById<Button>(Resource.Id.ButtonObuchenie);
-            if (BUttonObuchenie != null)
+            Button ButtonObuchenie = FindViewById<Button>(Resource.Id.ButtonObuchenie);
+            if (ButtonObuchenie != null)
             {
-                BUttonObuchenie.Click += ButtonObuchenie_Click;
+                ButtonObuchenie.Click += ButtonObuchenie_Click;
             }
 
             Button ButtonEkz = FindViewById<Button>(Resource.Id.ButtonEkzanen);

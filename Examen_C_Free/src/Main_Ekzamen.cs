@@ -617,23 +617,22 @@ namespace Examen_C_Free
             SendTracker("Показ экрана", "Показан экран с новыми билетами", "");
         }
 
-        public void ObnovitForm(string tagForm, int ii)
+        public void ObnovitForm(string tagForm, int NoPage)
         {
             if (CurrentBilet != null)
             {
-                if (SupportFragmentManager.Fragments.Count == 0 || ii >= SupportFragmentManager.Fragments.Count)
+                if (SupportFragmentManager.Fragments.Count == 0 || NoPage >= SupportFragmentManager.Fragments.Count)
                     return;
-                Ekzamen_Voprosi_FragmentX ekzamen_Voprosi_FragmentX = (Ekzamen_Voprosi_FragmentX)SupportFragmentManager.Fragments[ii];
+                Ekzamen_Voprosi_FragmentX ekzamen_Voprosi_FragmentX = (Ekzamen_Voprosi_FragmentX)SupportFragmentManager.Fragments[NoPage];
                 int iKolVoprosov = CurrentBilet.СписокВопросов.Count - 1;
                 if (ekzamen_Voprosi_FragmentX == null)
                     return;
                 String[] mas = new String[16];
-                int i = ii;
-                if (i <= iKolVoprosov)
+                if (NoPage <= iKolVoprosov)
                 {
-                    CurrentVopros = CurrentBilet.СписокВопросов[i];
+                    CurrentVopros = CurrentBilet.СписокВопросов[NoPage];
                     {
-                        int iNumberPage = i + 1;
+                        int iNumberPage = NoPage + 1;
                         mas[0] = iNumberPage.ToString();
                         mas[1] = CurrentVopros.ПравильныйОтвет.ToString();
                         if (!String.IsNullOrEmpty(CurrentVopros.ИмяКартинки))
@@ -670,7 +669,7 @@ namespace Examen_C_Free
                         mas[12] = ЭкзаменОкончен.ToString();
                         mas[13] = CurrentVopros.НомерБилета.ToString();
                         mas[14] = CurrentVopros.ОтвеченныйОтвет.ToString();
-                        mas[15] = ii.ToString();
+                        mas[15] = NoPage.ToString();
                         //Поиск нужного объекта в списке Фрагментов для передачи заполнения строковых объектов        
 
                         ekzamen_Voprosi_FragmentX.SetDateStateFormFragment(mas);

@@ -108,9 +108,9 @@ namespace Examen_C_Free
                 {
                     try
                     {
-                        Intent newIntent1 = new Intent(this, typeof(StartScreenActivity));
-                        newIntent1.PutExtra("ВторойЗаход", 1);
-                        StartActivity(newIntent1);
+                        Intent newIntent = new Intent(this, typeof(StartScreenActivity));
+                        newIntent.PutExtra("ВторойЗаход", 1);
+                        StartActivity(newIntent);
                     }
                     catch
                     {
@@ -298,13 +298,13 @@ namespace Examen_C_Free
                 КоличествоВерныхОтветов = 0;
                 КоличествоНеВерныхОтветов = 0;
                 КоличествоВсегоОтветов = 0;
-                Intent dialogIntentT = new Intent(this, typeof(Marafon));
-                dialogIntentT.PutExtra("bSettingAB", bSettingAB);
-                dialogIntentT.PutExtra("bSettingAV", bSettingAV);
-                dialogIntentT.PutExtra("bSettingSA", bSettingSA);
-                dialogIntentT.PutExtra("bShowAllTicket", true);
-                dialogIntentT.PutExtra("Zagolovok", sNameActivity);
-                StartActivityForResult(dialogIntentT, 1);
+                Intent intentMarafon = new Intent(this, typeof(Marafon));
+                intentMarafon.PutExtra("bSettingAB", bSettingAB);
+                intentMarafon.PutExtra("bSettingAV", bSettingAV);
+                intentMarafon.PutExtra("bSettingSA", bSettingSA);
+                intentMarafon.PutExtra("bShowAllTicket", true);
+                intentMarafon.PutExtra("Zagolovok", sNameActivity);
+                StartActivityForResult(intentMarafon, 1);
                 OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
                 this.Finish();
             }
@@ -329,13 +329,13 @@ namespace Examen_C_Free
                 КоличествоВерныхОтветов = 0;
                 КоличествоНеВерныхОтветов = 0;
                 КоличествоВсегоОтветов = 0;
-                Intent dialogIntentT = new Intent(this, typeof(Marafon));
-                dialogIntentT.PutExtra("bSettingAB", bSettingAB);
-                dialogIntentT.PutExtra("bSettingAV", bSettingAV);
-                dialogIntentT.PutExtra("bSettingSA", bSettingSA);
-                dialogIntentT.PutExtra("bShowAllTicket", false);
-                dialogIntentT.PutExtra("Zagolovok", sNameActivity);
-                StartActivityForResult(dialogIntentT, 1);
+                Intent intentMarafon = new Intent(this, typeof(Marafon));
+                intentMarafon.PutExtra("bSettingAB", bSettingAB);
+                intentMarafon.PutExtra("bSettingAV", bSettingAV);
+                intentMarafon.PutExtra("bSettingSA", bSettingSA);
+                intentMarafon.PutExtra("bShowAllTicket", false);
+                intentMarafon.PutExtra("Zagolovok", sNameActivity);
+                StartActivityForResult(intentMarafon, 1);
                 OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
                 this.Finish();
             }
@@ -361,13 +361,13 @@ namespace Examen_C_Free
                     }
                 }
 
-                Intent dialogIntentT = new Intent(this, typeof(Marafon));
-                dialogIntentT.PutExtra("bSettingAB", bSettingAB);
-                dialogIntentT.PutExtra("bSettingAV", bSettingAV);
-                dialogIntentT.PutExtra("bSettingSA", bSettingSA);
-                dialogIntentT.PutExtra("bShowAllTicket", true);
-                dialogIntentT.PutExtra("Zagolovok", sNameActivity);
-                StartActivityForResult(dialogIntentT, 1);
+                Intent intentMarafon = new Intent(this, typeof(Marafon));
+                intentMarafon.PutExtra("bSettingAB", bSettingAB);
+                intentMarafon.PutExtra("bSettingAV", bSettingAV);
+                intentMarafon.PutExtra("bSettingSA", bSettingSA);
+                intentMarafon.PutExtra("bShowAllTicket", true);
+                intentMarafon.PutExtra("Zagolovok", sNameActivity);
+                StartActivityForResult(intentMarafon, 1);
                 OverridePendingTransition(Resource.Animation.slide_in_right, Resource.Animation.slide_out_left);
                 this.Finish();
             }
@@ -444,10 +444,10 @@ namespace Examen_C_Free
         /// Packs one question into sixteen strings for the fragment. Ticket and question numbers
         /// are 1-based; [0] is the question number, [1] the right answer, [2]-[8] the picture name,
         /// question text and five options (null when empty, line breaks turned into spaces),
-        /// [9]-[14] the category, mode flags, ticket and stored answer, [15] ii. With no category
+        /// [9]-[14] the category, mode flags, ticket and stored answer, [15] NoPage. With no category
         /// every slot is null.
         /// </summary>
-        public string[] ObnovitForm(int ii, int NumberBileta, int NumberVopros)
+        public string[] ObnovitForm(int NoPage, int NumberBileta, int NumberVopros)
         {
             String[] mass = new string[16];
             if (CurrentKategory != null)
@@ -526,7 +526,7 @@ namespace Examen_C_Free
                 mass[12] = ЭкзаменОкончен.ToString();                
                 mass[13] = CurrentVopros.НомерБилета.ToString();
                 mass[14] = CurrentVopros.ОтвеченныйОтвет.ToString();
-                mass[15] = ii.ToString();
+                mass[15] = NoPage.ToString();
             }
             return mass;
         }

@@ -57,13 +57,13 @@ namespace Examen_C_Free
 			// the saved state instead.
 			if (savedInstanceState == null)
             {
-				Marafon x = (Marafon)this.Activity;
+				Marafon mActivity = (Marafon)this.Activity;
 
-				bSettingAB = x.bSettingAB;
-				bSettingAV = x.bSettingAV;
-				bSettingSA = x.bSettingSA;
+				bSettingAB = mActivity.bSettingAB;
+				bSettingAV = mActivity.bSettingAV;
+				bSettingSA = mActivity.bSettingSA;
 
-				x = null;
+				mActivity = null;
 			}
             else
             {
@@ -568,15 +568,15 @@ namespace Examen_C_Free
 				return;
 			}
 
-			TextView textView1 = _View.FindViewById<TextView>(Resource.Id.textView_Vopros);
+			TextView textVopros = _View.FindViewById<TextView>(Resource.Id.textView_Vopros);
 
 			if (!String.IsNullOrEmpty(args.GetString("Vopros")))
 			{
-				textView1.Text = args.GetString("Vopros");
+				textVopros.Text = args.GetString("Vopros");
 			}
 			else
 			{
-				textView1.Text = "Нет текста вопроса для данного вопроса!";
+				textVopros.Text = "Нет текста вопроса для данного вопроса!";
 			}
 
 			Obnovit_Button(btnOtvet1, args, "Otvet1");
@@ -667,12 +667,12 @@ namespace Examen_C_Free
 
 				}
 				catch { }
-				int NumTmp = gNumberFrag + 1;
-				if (NumTmp > viewPager2.Adapter.ItemCount)
-					NumTmp = viewPager2.Adapter.ItemCount - 1;
+				int nextItem = gNumberFrag + 1;
+				if (nextItem > viewPager2.Adapter.ItemCount)
+					nextItem = viewPager2.Adapter.ItemCount - 1;
 
 				if (viewPager2 != null)
-					viewPager2.SetCurrentItem(NumTmp, true);
+					viewPager2.SetCurrentItem(nextItem, true);
 			}
 		}
 
@@ -698,64 +698,64 @@ namespace Examen_C_Free
 		/// null, before the view exists or after CleareView, are skipped too.
 		/// </summary>
 		private void SetColorButtonForNumber(int NumberButton, Android.Graphics.Color SetColor) {
-			Button tmpButton;
+			Button button;
             switch (NumberButton)
             {
 				case 1:
-					tmpButton = btnOtvet1;
+					button = btnOtvet1;
 					break;
 				case 2:
-					tmpButton = btnOtvet2;
+					button = btnOtvet2;
 					break;
 				case 3:
-					tmpButton = btnOtvet3;
+					button = btnOtvet3;
 					break;
 				case 4:
-					tmpButton = btnOtvet4;
+					button = btnOtvet4;
 					break;
 				case 5:
-					tmpButton = btnOtvet5;
+					button = btnOtvet5;
 					break;
 				default:
-					tmpButton = null;
+					button = null;
 					break;
             }
-			if (tmpButton != null)
+			if (button != null)
 			{
-				tmpButton.SetBackgroundColor(SetColor);
-				tmpButton.SetTextColor(Android.Graphics.Color.Black);
+				button.SetBackgroundColor(SetColor);
+				button.SetTextColor(Android.Graphics.Color.Black);
 			}
 
 		}
 
 		private void SetColorButtonForNumber(int NumberButton, Android.Content.Res.ColorStateList SetColor)
 		{
-			Button tmpButton;
+			Button button;
 			switch (NumberButton)
 			{
 				case 1:
-					tmpButton = btnOtvet1;
+					button = btnOtvet1;
 					break;
 				case 2:
-					tmpButton = btnOtvet2;
+					button = btnOtvet2;
 					break;
 				case 3:
-					tmpButton = btnOtvet3;
+					button = btnOtvet3;
 					break;
 				case 4:
-					tmpButton = btnOtvet4;
+					button = btnOtvet4;
 					break;
 				case 5:
-					tmpButton = btnOtvet5;
+					button = btnOtvet5;
 					break;
 				default:
-					tmpButton = null;
+					button = null;
 					break;
 			}
-			if (tmpButton != null)
+			if (button != null)
 			{
-				tmpButton.BackgroundTintList = SetColor;
-				tmpButton.SetTextColor(Android.Graphics.Color.Black);
+				button.BackgroundTintList = SetColor;
+				button.SetTextColor(Android.Graphics.Color.Black);
             }
 
 		}

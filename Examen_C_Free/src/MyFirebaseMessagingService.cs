@@ -30,25 +30,25 @@ namespace Examen_C_Free
         // it anywhere. Failures are logged and never thrown.
         void SendRegistrationToServer(string token)
         {
-            ISharedPreferences As = null;
+            ISharedPreferences sharedPreferences = null;
 
             try
             {
-                As = PreferenceManager.GetDefaultSharedPreferences(global::Android.App.Application.Context);
+                sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(global::Android.App.Application.Context);
             }
             catch (Exception ) 
             {
                 // Crashlytics is used only when FireBase.mFirebaseMyApp is set; otherwise the
                 // message goes to Logcat.
-                if (FireBase.mFirebaseMyApp != null) { As = null; Crashlytics.Crashlytics.Log("Ошибка отправки Crash. Ошибка sharedPreferences (SendRegistrationToServer)"); }
+                if (FireBase.mFirebaseMyApp != null) { sharedPreferences = null; Crashlytics.Crashlytics.Log("Ошибка отправки Crash. Ошибка sharedPreferences (SendRegistrationToServer)"); }
                 else { Log.Info(TAG, "Ошибка отправки Crash. Ошибка sharedPreferences (SendRegistrationToServer)"); }
             }
 
-            if (As != null)
+            if (sharedPreferences != null)
             {
                 try
                 {
-                    using (ISharedPreferencesEditor editor = As.Edit())
+                    using (ISharedPreferencesEditor editor = sharedPreferences.Edit())
                     {
                         editor.PutString("Token", token.ToString());
                         // Apply updates memory at once and writes to disk in the background.
@@ -58,7 +58,7 @@ namespace Examen_C_Free
 
                 catch (Exception)
                 {
-                    if (FireBase.mFirebaseMyApp != null) { As = null; Crashlytics.Crashlytics.Log("Ошибка отправки Crash.Ошибка sharedPreferences(SendRegistrationToServer)"); }
+                    if (FireBase.mFirebaseMyApp != null) { sharedPreferences = null; Crashlytics.Crashlytics.Log("Ошибка отправки Crash.Ошибка sharedPreferences(SendRegistrationToServer)"); }
                     else { Log.Info(TAG, "Ошибка отправки Crash. Ошибка sharedPreferences (SendRegistrationToServer)"); }
 
                 }

@@ -17,15 +17,15 @@ namespace Examen_C_Free
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
-                string newFilePathToWrite = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/" + FileName;
+                string filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/" + FileName;
 
                 //Проверяем наличие файла
-                if (System.IO.File.Exists(newFilePathToWrite))
+                if (System.IO.File.Exists(filePath))
                 {
-                    using (System.IO.Stream stream2 = new System.IO.FileStream(newFilePathToWrite, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None))
+                    using (System.IO.Stream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None))
                     {
                         //Десериализуем дерево из файла
-                        return (MassivBiletMarafon)bFormatter.Deserialize(stream2);
+                        return (MassivBiletMarafon)bFormatter.Deserialize(stream);
                     }
                 }
             }

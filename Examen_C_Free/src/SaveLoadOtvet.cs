@@ -65,21 +65,21 @@ namespace Examen_C_Free
                 //Используем форматер по умолчанию
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
-                string newFilePathToWrite = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                newFilePathToWrite = newFilePathToWrite + "/" + FileName;
+                string filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                filePath = filePath + "/" + FileName;
 
                 //Проверяем наличие файла
-                if (System.IO.File.Exists(newFilePathToWrite))
+                if (System.IO.File.Exists(filePath))
                 {
                     //Создаем поток для десериализации
                     //Указываем файл для десериализации
-                    using System.IO.Stream stream2 = new System.IO.FileStream(newFilePathToWrite, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                    using System.IO.Stream stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
 
                     //Десериализуем дерево из файла
-                    MassivBilet objgraph = (MassivBilet)bFormatter.Deserialize(stream2);
+                    MassivBilet objgraph = (MassivBilet)bFormatter.Deserialize(stream);
 
-                    stream2.Flush();
-                    stream2.Close();
+                    stream.Flush();
+                    stream.Close();
 
                     return objgraph;
                 }

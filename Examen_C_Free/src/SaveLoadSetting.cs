@@ -63,24 +63,24 @@ namespace Examen_C_Free
                 //Используем форматер по умолчанию
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
-                string newFilePathToWrite = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                newFilePathToWrite = newFilePathToWrite + "/" + FileName;
+                string filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                filePath = filePath + "/" + FileName;
 
                 //Проверяем наличие файла
-                if (System.IO.File.Exists(newFilePathToWrite))
+                if (System.IO.File.Exists(filePath))
                 {
                     //Создаем поток для десериализации
-                    System.IO.Stream stream2 = null;
+                    System.IO.Stream stream = null;
 
                     //Указываем файл для десериализации
-                    stream2 = new System.IO.FileStream(newFilePathToWrite, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                    stream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
 
                     MassivSetting objgraph = null;
 
                     try
                     {
                         //Десериализуем дерево из файла
-                        objgraph = bFormatter.Deserialize(stream2) as MassivSetting;
+                        objgraph = bFormatter.Deserialize(stream) as MassivSetting;
 
                         // Exactly five entries are accepted; any other length falls back to
                         // defaults.
@@ -106,8 +106,8 @@ namespace Examen_C_Free
                     finally
                     {
                         // The finally closes the stream even when deserialisation fails.
-                        stream2.Flush();
-                        stream2.Close();
+                        stream.Flush();
+                        stream.Close();
                     }
                     return objgraph;
                 }

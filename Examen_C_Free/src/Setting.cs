@@ -39,11 +39,11 @@ namespace Examen_C_Free
             string Scrin = "Экран настроек";
             SendScreenNameAnalytics(Scrin);
 
-            Button MButton = FindViewById<Button>(Resource.Id.ButtonOtziv);
-            MButton.Click += MButton_Click;
+            Button ButtonOtziv = FindViewById<Button>(Resource.Id.ButtonOtziv);
+            ButtonOtziv.Click += ButtonOtziv_Click;
         }
 
-        private void MButton_Click(object sender, EventArgs e)
+        private void ButtonOtziv_Click(object sender, EventArgs e)
         {
 
             var Parsed = Android.Net.Uri.Parse("market://details?id=" + this.PackageName); // Requires the PackageName from context
@@ -81,8 +81,8 @@ namespace Examen_C_Free
             // Saved on pause, before the screen returned to resumes and reads Setting.dat.
             // Loading first keeps slots other than 0 to 3 as they were saved. A fresh
             // MassivSetting is used when nothing loads.
-            MassivSetting Setting2 = SaveLoadSetting.LoadBinaryFormate("Setting.dat");
-            if (Setting2 == null) { Setting2 = new MassivSetting(); }
+            MassivSetting massivSetting = SaveLoadSetting.LoadBinaryFormate("Setting.dat");
+            if (massivSetting == null) { massivSetting = new MassivSetting(); }
 
             CheckBox cbNo0 = FindViewById<CheckBox>(Resource.Id.cbNo0);
             CheckBox cbNo1 = FindViewById<CheckBox>(Resource.Id.cbNo1);
@@ -103,13 +103,13 @@ namespace Examen_C_Free
 
 
             // Checkbox cbNoN maps to slot N: 1 for checked, 0 for unchecked.
-            Setting2.MassSetting[0] = element1;
-            Setting2.MassSetting[1] = element2;
-            Setting2.MassSetting[2] = element3;
-            Setting2.MassSetting[3] = element4;
-            SaveLoadSetting.SaveBinaryFormate(Setting2, "Setting.dat");
+            massivSetting.MassSetting[0] = element1;
+            massivSetting.MassSetting[1] = element2;
+            massivSetting.MassSetting[2] = element3;
+            massivSetting.MassSetting[3] = element4;
+            SaveLoadSetting.SaveBinaryFormate(massivSetting, "Setting.dat");
 
-            Setting2 = null;
+            massivSetting = null;
             // Dispose drops only the managed wrappers; the views stay in the layout.
             cbNo0.Dispose();
             cbNo1.Dispose();
@@ -123,28 +123,28 @@ namespace Examen_C_Free
         {
             base.OnResume();
 
-            MassivSetting Setting2 = SaveLoadSetting.LoadBinaryFormate("Setting.dat");
-            if (Setting2 == null)
+            MassivSetting massivSetting = SaveLoadSetting.LoadBinaryFormate("Setting.dat");
+            if (massivSetting == null)
             {
-                Setting2 = new MassivSetting();
+                massivSetting = new MassivSetting();
 
                 // First-run defaults are 0,1,0,1,0, so cbNo1 and cbNo3 start checked. Writing
                 // index 4 needs MassSetting to hold at least five entries.
-                Setting2.MassSetting[0] = 0;
-                Setting2.MassSetting[1] = 1;
-                Setting2.MassSetting[2] = 0;
+                massivSetting.MassSetting[0] = 0;
+                massivSetting.MassSetting[1] = 1;
+                massivSetting.MassSetting[2] = 0;
 
-                Setting2.MassSetting[3] = 1;
+                massivSetting.MassSetting[3] = 1;
 
-                Setting2.MassSetting[4] = 0;
-                SaveLoadSetting.SaveBinaryFormate(Setting2, "Setting.dat");
+                massivSetting.MassSetting[4] = 0;
+                SaveLoadSetting.SaveBinaryFormate(massivSetting, "Setting.dat");
 
                 // The defaults are shown at once, so OnPause saves them back unchanged.
                 FindViewById<CheckBox>(Resource.Id.cbNo0).Checked = false;
                 FindViewById<CheckBox>(Resource.Id.cbNo1).Checked = true;
                 FindViewById<CheckBox>(Resource.Id.cbNo2).Checked = false;
                 FindViewById<CheckBox>(Resource.Id.cbNo3).Checked = true;
-                Setting2 = null;
+                massivSetting = null;
 
             }
             else
@@ -156,16 +156,16 @@ namespace Examen_C_Free
                 CheckBox cbNo3 = FindViewById<CheckBox>(Resource.Id.cbNo3);
 
                 // Any value other than 1 unchecks the box.
-                if (Setting2.MassSetting[0] == 1) { cbNo0.Checked = true; }
+                if (massivSetting.MassSetting[0] == 1) { cbNo0.Checked = true; }
                 else { cbNo0.Checked = false; }
-                if (Setting2.MassSetting[1] == 1) { cbNo1.Checked = true; }
+                if (massivSetting.MassSetting[1] == 1) { cbNo1.Checked = true; }
                 else { cbNo1.Checked = false; }
-                if (Setting2.MassSetting[2] == 1) { cbNo2.Checked = true; }
+                if (massivSetting.MassSetting[2] == 1) { cbNo2.Checked = true; }
                 else { cbNo2.Checked = false; }
-                if (Setting2.MassSetting[3] == 1) { cbNo3.Checked = true; }
+                if (massivSetting.MassSetting[3] == 1) { cbNo3.Checked = true; }
                 else { cbNo3.Checked = false; }
 
-                Setting2 = null;
+                massivSetting = null;
                 cbNo0.Dispose();
                 cbNo1.Dispose();
                 cbNo2.Dispose();

@@ -16,9 +16,9 @@ namespace Examen_C_Free
     [Activity(Label = "Экзаменатор: C (demo)", MainLauncher = true, Icon = "@drawable/iconT", Theme = "@style/MyTheme")]
     public class StartScreenActivity : AppCompatActivity
     {
-        ImageView smileIcon = null;
+        ImageView logoIcon = null;
 
-        AsyncLoadKat ggg;
+        AsyncLoadKat asyncLoadKat;
 
         int VtoroiZahod;
 
@@ -82,13 +82,13 @@ namespace Examen_C_Free
 
             SupportActionBar.Hide();
 
-            smileIcon = (ImageView)FindViewById(Resource.Id.imageView1);
+            logoIcon = (ImageView)FindViewById(Resource.Id.imageView1);
             //Load Animation from overshoot_grow.xml
-            Android.Views.Animations.Animation a = Android.Views.Animations.AnimationUtils.LoadAnimation(this, Resource.Drawable.overshoot_grow);
-            smileIcon.StartAnimation(a);
-            a = null;
+            Android.Views.Animations.Animation animation = Android.Views.Animations.AnimationUtils.LoadAnimation(this, Resource.Drawable.overshoot_grow);
+            logoIcon.StartAnimation(animation);
+            animation = null;
 
-            smileIcon = null;
+            logoIcon = null;
 
             LoadKategory();
         }
@@ -115,9 +115,9 @@ namespace Examen_C_Free
             base.OnDestroy();
             // A load still running when the screen goes calls back into it no more; a recreated
             // screen starts its own load in OnCreate.
-            if (ggg != null)
+            if (asyncLoadKat != null)
             {
-                ggg.Cancel(true);
+                asyncLoadKat.Cancel(true);
             }
         }
 
@@ -185,9 +185,9 @@ namespace Examen_C_Free
 
             // The task holds a reference to this activity so it can call CallBackProcLoadKat when
             // loading is finished.
-            ggg = new AsyncLoadKat();
-            ggg.myStartScreenActivity = this;
-            ggg.Execute(Assets);
+            asyncLoadKat = new AsyncLoadKat();
+            asyncLoadKat.myStartScreenActivity = this;
+            asyncLoadKat.Execute(Assets);
         }
 
         /// <summary>
@@ -204,11 +204,11 @@ namespace Examen_C_Free
 
             // The task has already delivered its result, so cancelling it only releases it; the
             // null check guards against the callback running twice.
-            if (ggg != null)
+            if (asyncLoadKat != null)
             {
-                ggg.Cancel(true);
-                ggg.Dispose();
-                ggg = null;
+                asyncLoadKat.Cancel(true);
+                asyncLoadKat.Dispose();
+                asyncLoadKat = null;
             }
         }
     }
