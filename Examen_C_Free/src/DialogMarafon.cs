@@ -15,13 +15,14 @@ namespace Examen_C_Free
 
         public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            if (Dialog != null)
+            // Dialog is still null while it is being made, so the no-title request goes to the
+            // dialog that the base creates, before its content is set.
+            Android.App.Dialog dialog = base.OnCreateDialog(savedInstanceState);
+            if (dialog != null)
             {
-                // Dialog is still null on the first call, so the no-title request only applies
-                // when a dialog already exists.
-                Dialog.Window.RequestFeature(WindowFeatures.NoTitle);//убрать заголовок
+                dialog.Window.RequestFeature(WindowFeatures.NoTitle);//убрать заголовок
             }
-            return base.OnCreateDialog(savedInstanceState);
+            return dialog;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
