@@ -27,9 +27,6 @@ namespace Examen_C_Free
             PublishProgress(0);
             BinaryFormatter myBinaryFormatter = new BinaryFormatter();
             Stream ds = null;
-            StringBuilder myStFile = new System.Text.StringBuilder();
-            myStFile.Clear();
-            myStFile.Append("C.dat");
             Android.Util.Log.Info("ExamenC", "Считывание билетов из файла");
             //Send Analytic Event  
             if (FireBase.mFirebaseAnalytics != null)
@@ -50,7 +47,7 @@ namespace Examen_C_Free
             // general catch.
             try
             {
-                ds = @params[0].Open(myStFile.ToString());
+                ds = @params[0].Open("C.dat");
             }
             catch (Exception ex)
             {

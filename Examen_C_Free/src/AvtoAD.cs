@@ -135,19 +135,19 @@ namespace Examen_C_Free
             base.OnAdFailedToLoad(errorCode);
             if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeInternalError)
             {
-                Log.Info("ExamenC", " Ошибка Что-то произошло внутри; например, с рекламного сервера получен неверный ответ. по коду: " + errorCode.ToString() + " для " + TextKto.ToString());
+                Log.Info("ExamenC", " Ошибка Что-то произошло внутри; например, с рекламного сервера получен неверный ответ. по коду: " + errorCode.ToString() + " для " + TextKto);
             }
             else if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeInvalidRequest)
             {
-                Log.Info("ExamenC", "  Ошибка Запрос объявления был недействительным; например, идентификатор рекламного блока был неверным. код: " + errorCode.ToString() + " для " + TextKto.ToString());
+                Log.Info("ExamenC", "  Ошибка Запрос объявления был недействительным; например, идентификатор рекламного блока был неверным. код: " + errorCode.ToString() + " для " + TextKto);
             }
             else if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeNetworkError)
             {
-                Log.Info("ExamenC", "  Ошибка Запрос объявления не был выполнен из-за подключения к сети. код: " + errorCode.ToString() + " для " + TextKto.ToString());
+                Log.Info("ExamenC", "  Ошибка Запрос объявления не был выполнен из-за подключения к сети. код: " + errorCode.ToString() + " для " + TextKto);
             }
             else if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeNoFill)
             {
-                Log.Info("ExamenC", "  Ошибка Запрос объявления был успешным, но объявление не было возвращено из - за отсутствия рекламных ресурсов. код: " + errorCode.ToString() + " для " + TextKto.ToString());
+                Log.Info("ExamenC", "  Ошибка Запрос объявления был успешным, но объявление не было возвращено из - за отсутствия рекламных ресурсов. код: " + errorCode.ToString() + " для " + TextKto);
             }
         }
         public override void OnAdLeftApplication()

@@ -107,9 +107,6 @@ namespace Examen_C_Free
                 {
                     audio_SA = false;
                 }
-                // Slot 4 is read but its value is not used, though MassSetting must still have at
-                // least 5 entries.
-                int temp_size = saveSetting.MassSetting[4];
             }
             saveSetting = null;
 
@@ -124,7 +121,7 @@ namespace Examen_C_Free
             newActivityScreen.PutExtra("bSettingAV", top_to_bottom);
             newActivityScreen.PutExtra("bSettingSA", audio_SA);
             newActivityScreen.PutExtra("bShowAllTicket", true);
-            newActivityScreen.PutExtra("Zagolovok", ("МАРАФОН"));
+            newActivityScreen.PutExtra("Zagolovok", "МАРАФОН");
             this.StartActivityForResult(newActivityScreen, 1);
         }
 
@@ -173,7 +170,6 @@ namespace Examen_C_Free
                 {
                     audio_SA = false;
                 }
-                int temp_size = saveSetting.MassSetting[4];
             }
             saveSetting = null;
 
@@ -186,7 +182,7 @@ namespace Examen_C_Free
             newActivityScreen.PutExtra("bSettingAV", top_to_bottom);
             newActivityScreen.PutExtra("bSettingSA", audio_SA);
             newActivityScreen.PutExtra("bShowAllTicket", false);
-            newActivityScreen.PutExtra("Zagolovok", ("МАРАФОН"));
+            newActivityScreen.PutExtra("Zagolovok", "МАРАФОН");
             this.StartActivityForResult(newActivityScreen, 1);
         }
 

@@ -1147,7 +1147,7 @@ namespace Examen_C_Free
                 {
                     var options = new Bundle();
                     options.PutString("item_id", "id_5");
-                    options.PutString("item_name", sCategory.ToString() + ", " + sAction.ToString() + ", " + sLabel.ToString());
+                    options.PutString("item_name", sCategory + ", " + sAction + ", " + sLabel);
                     options.PutString("content_type", "общее сообщение");
 
                     FireBase.mFirebaseAnalytics.LogEvent("select_content", options);

@@ -667,7 +667,7 @@ namespace Examen_C_Free
                         mas[10] = ТекущийРежимТестирования.ToString();
                         mas[11] = ЭкзаменНачат.ToString();
                         mas[12] = ЭкзаменОкончен.ToString();
-                        mas[13] = CurrentVopros.НомерБилета.ToString();
+                        mas[13] = CurrentVopros.НомерБилета;
                         mas[14] = CurrentVopros.ОтвеченныйОтвет.ToString();
                         mas[15] = NoPage.ToString();
                         //Поиск нужного объекта в списке Фрагментов для передачи заполнения строковых объектов        
@@ -721,7 +721,7 @@ namespace Examen_C_Free
                     if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                         selecteNumberButton.Background = this.Resources.GetDrawable(SetColor, null);
                     else
-                        selecteNumberButton.Background = (this.Resources.GetDrawable(SetColor));
+                        selecteNumberButton.Background = this.Resources.GetDrawable(SetColor);
 #pragma warning restore CS0618 // Тип или член устарел
 
                 }

@@ -158,15 +158,11 @@ namespace Examen_C_Free
 
             Button BtnRez1 = FindViewById<Button>(Resource.Id.btnColVernih);
             Button BtnRez2 = FindViewById<Button>(Resource.Id.btnColNeVernih);
-            Java.Lang.StringBuilder StrB = new Java.Lang.StringBuilder();
-            StrB.Append(КоличествоВерныхОтветов.ToString());
-            BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
+            BtnRez1.SetText(КоличествоВерныхОтветов.ToString(), TextView.BufferType.Normal);
             // The weight is the count plus one, so a zero count still gets a visible share. With 3
             // right and 0 wrong the bar splits 4 to 1.
             BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоВерныхОтветов + 1);
-            Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
-            StrB1.Append(КоличествоНеВерныхОтветов.ToString());
-            BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
+            BtnRez2.SetText(КоличествоНеВерныхОтветов.ToString(), TextView.BufferType.Normal);
             BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоНеВерныхОтветов + 1);
         }
 
@@ -216,13 +212,9 @@ namespace Examen_C_Free
 
                 Button BtnRez1 = FindViewById<Button>(Resource.Id.btnColVernih);
                 Button BtnRez2 = FindViewById<Button>(Resource.Id.btnColNeVernih);
-                Java.Lang.StringBuilder StrB = new Java.Lang.StringBuilder();
-                StrB.Append(КоличествоВерныхОтветов.ToString());
-                BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
+                BtnRez1.SetText(КоличествоВерныхОтветов.ToString(), TextView.BufferType.Normal);
                 BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоВерныхОтветов + 1);
-                Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
-                StrB1.Append(КоличествоНеВерныхОтветов.ToString());
-                BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
+                BtnRez2.SetText(КоличествоНеВерныхОтветов.ToString(), TextView.BufferType.Normal);
                 BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоНеВерныхОтветов + 1);
             }
         }
@@ -524,7 +516,7 @@ namespace Examen_C_Free
                 mass[10] = ТекущийРежимТестирования.ToString();
                 mass[11] = ЭкзаменНачат.ToString();
                 mass[12] = ЭкзаменОкончен.ToString();                
-                mass[13] = CurrentVopros.НомерБилета.ToString();
+                mass[13] = CurrentVopros.НомерБилета;
                 mass[14] = CurrentVopros.ОтвеченныйОтвет.ToString();
                 mass[15] = NoPage.ToString();
             }
@@ -573,15 +565,11 @@ namespace Examen_C_Free
 
                     Button BtnRez1 = FindViewById<Button>(Resource.Id.btnColVernih);
                     Button BtnRez2 = FindViewById<Button>(Resource.Id.btnColNeVernih);
-                    Java.Lang.StringBuilder StrB = new Java.Lang.StringBuilder();
-                    StrB.Append(КоличествоВерныхОтветов.ToString());
-                    BtnRez1.SetText(StrB.ToString(), TextView.BufferType.Normal);
+                    BtnRez1.SetText(КоличествоВерныхОтветов.ToString(), TextView.BufferType.Normal);
                     // The weight is the count plus one, as in OnCreate, so a zero count keeps its
                     // share.
                     BtnRez1.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоВерныхОтветов + 1);
-                    Java.Lang.StringBuilder StrB1 = new Java.Lang.StringBuilder();
-                    StrB1.Append(КоличествоНеВерныхОтветов.ToString());
-                    BtnRez2.SetText(StrB1.ToString(), TextView.BufferType.Normal);
+                    BtnRez2.SetText(КоличествоНеВерныхОтветов.ToString(), TextView.BufferType.Normal);
                     BtnRez2.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, КоличествоНеВерныхОтветов + 1);
 
                     // Reload-modify-save: the whole answers file is read, one cell set and all of

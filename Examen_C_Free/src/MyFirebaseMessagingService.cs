@@ -50,7 +50,7 @@ namespace Examen_C_Free
                 {
                     using (ISharedPreferencesEditor editor = sharedPreferences.Edit())
                     {
-                        editor.PutString("Token", token.ToString());
+                        editor.PutString("Token", token);
                         // Apply updates memory at once and writes to disk in the background.
                         editor.Apply();
                     }
