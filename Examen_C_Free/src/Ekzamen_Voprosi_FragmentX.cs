@@ -260,7 +260,7 @@ namespace Examen_C_Free
 		private void TextView_NoOnline_Click(object sender, EventArgs e)
 		{
 			// Opens the system wireless settings so the user can connect.
-			StartActivity(new Intent("android.settings.WIRELESS_SETTINGS"));
+			StartActivity(new Intent(Android.Provider.Settings.ActionWirelessSettings));
 		}
 
 		public override void OnPause()
