@@ -605,9 +605,9 @@ namespace Examen_C_Free
 
         private void PerehodNaBonus()
         {
-            var intentNEW = new Intent(this, typeof(Bonus_Activity));
+            var intentBonus = new Intent(this, typeof(Bonus_Activity));
 
-            StartActivityForResult(intentNEW, 0);
+            StartActivityForResult(intentBonus, 0);
 
             OverridePendingTransition(Resource.Animation.abc_fade_in, Resource.Animation.abc_fade_out);
 
@@ -818,9 +818,9 @@ namespace Examen_C_Free
 
         private void PerehodNaSetting()
         {
-            Intent intentNEW = new Intent(this, typeof(Setting));
+            Intent intentSetting = new Intent(this, typeof(Setting));
 
-            StartActivityForResult(intentNEW, 2);
+            StartActivityForResult(intentSetting, 2);
             OverridePendingTransition(Resource.Animation.abc_fade_in, Resource.Animation.abc_fade_out);
 
             mDrawerLayout.CloseDrawer(mLeftDrawer);

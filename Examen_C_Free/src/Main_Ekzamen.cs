@@ -680,7 +680,7 @@ namespace Examen_C_Free
             }
         }
 
-        private void SetColorButtonForNumber(int NumberButton, int SetColor, Android.Graphics.Color SetColor2)
+        private void SetColorButtonForNumber(int NumberButton, int SetDrawable, Android.Graphics.Color SetColor)
         {
             ToggleButton selecteNumberButton;
             switch (NumberButton)
@@ -715,19 +715,19 @@ namespace Examen_C_Free
             }
             if (selecteNumberButton != null)
             {
-                if (SetColor != 0)
+                if (SetDrawable != 0)
                 {
 #pragma warning disable CS0618 // Тип или член устарел
                     if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
-                        selecteNumberButton.Background = this.Resources.GetDrawable(SetColor, null);
+                        selecteNumberButton.Background = this.Resources.GetDrawable(SetDrawable, null);
                     else
-                        selecteNumberButton.Background = this.Resources.GetDrawable(SetColor);
+                        selecteNumberButton.Background = this.Resources.GetDrawable(SetDrawable);
 #pragma warning restore CS0618 // Тип или член устарел
 
                 }
                 else
                 {
-                    selecteNumberButton.SetBackgroundColor(SetColor2);
+                    selecteNumberButton.SetBackgroundColor(SetColor);
                 }
             }
         }

@@ -211,11 +211,11 @@ namespace Examen_C_Free
 
 				istr = assetManager.Open(filePath);
 
-				BitmapFactory.Options Options = new BitmapFactory.Options();
+				BitmapFactory.Options options = new BitmapFactory.Options();
 
 
 
-				bitmap = BitmapFactory.DecodeStream(istr, null, Options);
+				bitmap = BitmapFactory.DecodeStream(istr, null, options);
 
 
 
@@ -223,19 +223,19 @@ namespace Examen_C_Free
 
 				{
 
-					Options.InJustDecodeBounds = true;
+					options.InJustDecodeBounds = true;
 					istr.Dispose();
 					istr = assetManager.Open(filePath);
 
-					bitmap = BitmapFactory.DecodeStream(istr, null, Options);
+					bitmap = BitmapFactory.DecodeStream(istr, null, options);
 
 
 
-					int imageHeight = Options.OutHeight;
+					int imageHeight = options.OutHeight;
 
-					int imageWidth = Options.OutWidth;
+					int imageWidth = options.OutWidth;
 
-					Options.InJustDecodeBounds = false;
+					options.InJustDecodeBounds = false;
 
 					DisplayMetrics displayMetrics = new DisplayMetrics();
 
@@ -247,13 +247,13 @@ namespace Examen_C_Free
 
 
 
-					Options.InSampleSize = 1;
+					options.InSampleSize = 1;
 					istr.Dispose();
 					istr = assetManager.Open(filePath);
 
 
 
-					bitmap = BitmapFactory.DecodeStream(istr, new Rect(0, 0, imageWidth, imageHeight), Options);
+					bitmap = BitmapFactory.DecodeStream(istr, new Rect(0, 0, imageWidth, imageHeight), options);
 
 				}
 
@@ -354,16 +354,16 @@ namespace Examen_C_Free
             // is cleared and made untappable.
             if (!AdReklama.CheckDataConnection())
             {
-				TextView tv = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
-				tv.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
-				tv.Click -= TextView_NoOnline_Click;
-				tv.Click += TextView_NoOnline_Click;
+				TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
+				textNoOnline.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+				textNoOnline.Click -= TextView_NoOnline_Click;
+				textNoOnline.Click += TextView_NoOnline_Click;
 			}
             else
             {
-				TextView tv = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
-				tv.Text = "";
-				tv.Click -= TextView_NoOnline_Click;
+				TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
+				textNoOnline.Text = "";
+				textNoOnline.Click -= TextView_NoOnline_Click;
 
 
 			}
@@ -382,7 +382,7 @@ namespace Examen_C_Free
 		/// Opens the store page. When no app can handle market links, the failure is logged and
 		/// shown in a toast.
 		/// </summary>
-		void TextView_Bay_Click(object sender, EventArgs e)
+		void TextView_Buy_Click(object sender, EventArgs e)
         {
 			string appPackageName = "com.example.app.Examen_C_Free";
 
@@ -436,7 +436,7 @@ namespace Examen_C_Free
         {
 			if (_View != null)
 			{
-				TextView tvVopros = _View.FindViewById<TextView>(Resource.Id.textView_Vopros);
+				TextView textVopros = _View.FindViewById<TextView>(Resource.Id.textView_Vopros);
 
 				ImageView imageView = _View.FindViewById<ImageView>(Resource.Id.imageView_Picture);
 				if (btnOtvet1 != null)
@@ -474,20 +474,20 @@ namespace Examen_C_Free
 					btnOtvet5 = null;
 				}
 
-				TextView tv = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
-				if (tv != null)
+				TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
+				if (textNoOnline != null)
 				{
-					tv.Text = "";
-					tv.Click -= TextView_NoOnline_Click;
-					tv = null;
+					textNoOnline.Text = "";
+					textNoOnline.Click -= TextView_NoOnline_Click;
+					textNoOnline = null;
 				}
 
 
 
-				tvVopros.Dispose();
+				textVopros.Dispose();
 				imageView.Dispose();
 
-				tvVopros = null;
+				textVopros = null;
 
 
 			}
@@ -544,10 +544,10 @@ namespace Examen_C_Free
 				// OnStop blanked the offline notice; it comes back while the phone is offline.
 				if (!AdReklama.CheckDataConnection())
 				{
-					TextView tv = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
-					tv.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
-					tv.Click -= TextView_NoOnline_Click;
-					tv.Click += TextView_NoOnline_Click;
+					TextView textNoOnline = _View.FindViewById<TextView>(Resource.Id.textView_NoOnline);
+					textNoOnline.Text = "Отсутствует связь с интернетом. Для полноценной работы необходим интернет. Без этого все вопросы отстанутся без указания верного ответа! Нажмите на текст для подключения интернета!";
+					textNoOnline.Click -= TextView_NoOnline_Click;
+					textNoOnline.Click += TextView_NoOnline_Click;
 				}
 			}
 		else

@@ -32,7 +32,7 @@ namespace Examen_C_Free
 
 
             // создание уведомления
-            Notification n = new Notification.Builder(this, "1")
+            Notification notification = new Notification.Builder(this, "1")
             .SetContentIntent(pendingActivityIntent)
             .SetContentTitle("Уведомление")
             .SetContentText("Моё первое уведомление !!!")
@@ -43,7 +43,7 @@ namespace Examen_C_Free
             NotificationManager notificationManager = GetSystemService(Context.NotificationService) as NotificationManager;
             // MyFirebaseMessagingService also posts with id 0, so each notification replaces the
             // other. This runs every time the service is created.
-            notificationManager.Notify(0, n);
+            notificationManager.Notify(0, notification);
 
 
         }
